@@ -1,6 +1,6 @@
 namespace cyraRa
 {
-    using eus4fsUra60Dryv9b2;
+    using SecurityBootstrap;
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
@@ -24,7 +24,7 @@ namespace cyraRa
             // Reading the table back from _aesheets gives the same table whether it was just added
             // or was already there.
             table = this._aesheets[sheetName];
-            table.AddTextColumn(array, caption);
+            table.addColumn(array, caption);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace cyraRa
                 this._aesheets.Add(sheetName, table);
             }
             table = this._aesheets[sheetName];
-            table.AddNumericColumn(array, caption);
+            table.addColumn(array, caption);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace cyraRa
                 this._aesheets.Add(sheetName, table);
             }
             table = this._aesheets[sheetName];
-            table.AddDateColumn(array, caption);
+            table.addColumn(array, caption);
         }
 
         /// <summary>
@@ -82,10 +82,10 @@ namespace cyraRa
                 columnsByCaption.Add(table._columnCaptions[columnIndex], columnIndex);
             }
             int row = 0;
-            builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68258));
+            builder.Append(StartupGuard.LoadEncryptedString(68258));
 
             StringBuilder firstGroups = new StringBuilder();
-            string firstPrefix = eSTtrkpk2xnMmkLUTv.eHJNYN113(68264);
+            string firstPrefix = StartupGuard.LoadEncryptedString(68264);
             string firstSuffix = "";
             // Group 0 uses field names as they stand, and group n appends a separator plus n
             // (group 2 appends the separator plus "2"). At most 100 groups, 0 to 99, are tried.
@@ -93,18 +93,18 @@ namespace cyraRa
             {
                 if (groupIndex > 0)
                 {
-                    firstSuffix = eSTtrkpk2xnMmkLUTv.eHJNYN113(68286) + groupIndex.ToString();
+                    firstSuffix = StartupGuard.LoadEncryptedString(68286) + groupIndex.ToString();
                 }
                 StringBuilder fields = new StringBuilder();
                 string[] fieldNames = new string[0];
                 for (int nameIndex = 0; nameIndex < fieldNames.Length; nameIndex++)
                 {
                     string fieldName = fieldNames[nameIndex] + firstSuffix;
-                    if (!columnsByCaption.ContainsKey(firstPrefix + eSTtrkpk2xnMmkLUTv.eHJNYN113(68292) + fieldName))
+                    if (!columnsByCaption.ContainsKey(firstPrefix + StartupGuard.LoadEncryptedString(68292) + fieldName))
                     {
                         continue;
                     }
-                    int column = columnsByCaption[firstPrefix + eSTtrkpk2xnMmkLUTv.eHJNYN113(68298) + fieldName];
+                    int column = columnsByCaption[firstPrefix + StartupGuard.LoadEncryptedString(68298) + fieldName];
                     // Only type 1 columns are used, because the value is read from _textArrays.
                     // Columns of other types are skipped even when the caption matches.
                     if (table._columnTypes[column] != 1)
@@ -114,11 +114,11 @@ namespace cyraRa
                     // The separator goes between fields, never before the first one.
                     if (fields.Length > 0)
                     {
-                        fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68304));
+                        fields.Append(StartupGuard.LoadEncryptedString(68304));
                     }
-                    fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68310)).Append(fieldName).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68316));
-                    fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68322));
-                    fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68328)).Append(table._textArrays[column][row]).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68334));
+                    fields.Append(StartupGuard.LoadEncryptedString(68310)).Append(fieldName).Append(StartupGuard.LoadEncryptedString(68316));
+                    fields.Append(StartupGuard.LoadEncryptedString(68322));
+                    fields.Append(StartupGuard.LoadEncryptedString(68328)).Append(table._textArrays[column][row]).Append(StartupGuard.LoadEncryptedString(68334));
                 }
                 // The first group with no matching fields ends the scan, so numbered groups after
                 // a gap are never emitted.
@@ -130,10 +130,10 @@ namespace cyraRa
                 // separator.
                 if (groupIndex > 0)
                 {
-                    firstGroups.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68340));
+                    firstGroups.Append(StartupGuard.LoadEncryptedString(68340));
                 }
-                firstGroups.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68346)).Append(fields);
-                firstGroups.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68352));
+                firstGroups.Append(StartupGuard.LoadEncryptedString(68346)).Append(fields);
+                firstGroups.Append(StartupGuard.LoadEncryptedString(68352));
             }
             // The section for this prefix is written only when at least one group produced fields.
             // The separator is added only if builder already holds text.
@@ -141,44 +141,44 @@ namespace cyraRa
             {
                 if (builder.Length > 0)
                 {
-                    builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68358));
+                    builder.Append(StartupGuard.LoadEncryptedString(68358));
                 }
-                builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68364)).Append(firstPrefix).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68370));
-                builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68376));
-                builder.Append(firstGroups).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68386));
+                builder.Append(StartupGuard.LoadEncryptedString(68364)).Append(firstPrefix).Append(StartupGuard.LoadEncryptedString(68370));
+                builder.Append(StartupGuard.LoadEncryptedString(68376));
+                builder.Append(firstGroups).Append(StartupGuard.LoadEncryptedString(68386));
             }
 
             // The second prefix follows the same grouping, type and stop rules as the first.
             StringBuilder secondGroups = new StringBuilder();
-            string secondPrefix = eSTtrkpk2xnMmkLUTv.eHJNYN113(68392);
+            string secondPrefix = StartupGuard.LoadEncryptedString(68392);
             string secondSuffix = "";
             for (int groupIndex = 0; groupIndex < 100; groupIndex++)
             {
                 if (groupIndex > 0)
                 {
-                    secondSuffix = eSTtrkpk2xnMmkLUTv.eHJNYN113(68422) + groupIndex.ToString();
+                    secondSuffix = StartupGuard.LoadEncryptedString(68422) + groupIndex.ToString();
                 }
                 StringBuilder fields = new StringBuilder();
                 string[] fieldNames = new string[0];
                 for (int nameIndex = 0; nameIndex < fieldNames.Length; nameIndex++)
                 {
                     string fieldName = fieldNames[nameIndex] + secondSuffix;
-                    if (!columnsByCaption.ContainsKey(secondPrefix + eSTtrkpk2xnMmkLUTv.eHJNYN113(68428) + fieldName))
+                    if (!columnsByCaption.ContainsKey(secondPrefix + StartupGuard.LoadEncryptedString(68428) + fieldName))
                     {
                         continue;
                     }
-                    int column = columnsByCaption[secondPrefix + eSTtrkpk2xnMmkLUTv.eHJNYN113(68434) + fieldName];
+                    int column = columnsByCaption[secondPrefix + StartupGuard.LoadEncryptedString(68434) + fieldName];
                     if (table._columnTypes[column] != 1)
                     {
                         continue;
                     }
                     if (fields.Length > 0)
                     {
-                        fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68440));
+                        fields.Append(StartupGuard.LoadEncryptedString(68440));
                     }
-                    fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68446)).Append(fieldName).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68452));
-                    fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68458));
-                    fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68464)).Append(table._textArrays[column][row]).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68470));
+                    fields.Append(StartupGuard.LoadEncryptedString(68446)).Append(fieldName).Append(StartupGuard.LoadEncryptedString(68452));
+                    fields.Append(StartupGuard.LoadEncryptedString(68458));
+                    fields.Append(StartupGuard.LoadEncryptedString(68464)).Append(table._textArrays[column][row]).Append(StartupGuard.LoadEncryptedString(68470));
                 }
                 if (fields.Length == 0)
                 {
@@ -186,53 +186,53 @@ namespace cyraRa
                 }
                 if (groupIndex > 0)
                 {
-                    secondGroups.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68476));
+                    secondGroups.Append(StartupGuard.LoadEncryptedString(68476));
                 }
-                secondGroups.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68482)).Append(fields);
-                secondGroups.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68488));
+                secondGroups.Append(StartupGuard.LoadEncryptedString(68482)).Append(fields);
+                secondGroups.Append(StartupGuard.LoadEncryptedString(68488));
             }
             if (secondGroups.Length > 0)
             {
                 if (builder.Length > 0)
                 {
-                    builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68494));
+                    builder.Append(StartupGuard.LoadEncryptedString(68494));
                 }
-                builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68500)).Append(secondPrefix).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68506));
-                builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68512));
-                builder.Append(secondGroups).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68522));
+                builder.Append(StartupGuard.LoadEncryptedString(68500)).Append(secondPrefix).Append(StartupGuard.LoadEncryptedString(68506));
+                builder.Append(StartupGuard.LoadEncryptedString(68512));
+                builder.Append(secondGroups).Append(StartupGuard.LoadEncryptedString(68522));
             }
 
             // The third prefix follows the same grouping, type and stop rules as the first.
             StringBuilder thirdGroups = new StringBuilder();
-            string thirdPrefix = eSTtrkpk2xnMmkLUTv.eHJNYN113(68528);
+            string thirdPrefix = StartupGuard.LoadEncryptedString(68528);
             string thirdSuffix = "";
             for (int groupIndex = 0; groupIndex < 100; groupIndex++)
             {
                 if (groupIndex > 0)
                 {
-                    thirdSuffix = eSTtrkpk2xnMmkLUTv.eHJNYN113(68562) + groupIndex.ToString();
+                    thirdSuffix = StartupGuard.LoadEncryptedString(68562) + groupIndex.ToString();
                 }
                 StringBuilder fields = new StringBuilder();
                 string[] fieldNames = new string[0];
                 for (int nameIndex = 0; nameIndex < fieldNames.Length; nameIndex++)
                 {
                     string fieldName = fieldNames[nameIndex] + thirdSuffix;
-                    if (!columnsByCaption.ContainsKey(thirdPrefix + eSTtrkpk2xnMmkLUTv.eHJNYN113(68568) + fieldName))
+                    if (!columnsByCaption.ContainsKey(thirdPrefix + StartupGuard.LoadEncryptedString(68568) + fieldName))
                     {
                         continue;
                     }
-                    int column = columnsByCaption[thirdPrefix + eSTtrkpk2xnMmkLUTv.eHJNYN113(68574) + fieldName];
+                    int column = columnsByCaption[thirdPrefix + StartupGuard.LoadEncryptedString(68574) + fieldName];
                     if (table._columnTypes[column] != 1)
                     {
                         continue;
                     }
                     if (fields.Length > 0)
                     {
-                        fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68580));
+                        fields.Append(StartupGuard.LoadEncryptedString(68580));
                     }
-                    fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68586)).Append(fieldName).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68592));
-                    fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68598));
-                    fields.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68604)).Append(table._textArrays[column][row]).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68610));
+                    fields.Append(StartupGuard.LoadEncryptedString(68586)).Append(fieldName).Append(StartupGuard.LoadEncryptedString(68592));
+                    fields.Append(StartupGuard.LoadEncryptedString(68598));
+                    fields.Append(StartupGuard.LoadEncryptedString(68604)).Append(table._textArrays[column][row]).Append(StartupGuard.LoadEncryptedString(68610));
                 }
                 if (fields.Length == 0)
                 {
@@ -240,24 +240,24 @@ namespace cyraRa
                 }
                 if (groupIndex > 0)
                 {
-                    thirdGroups.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68616));
+                    thirdGroups.Append(StartupGuard.LoadEncryptedString(68616));
                 }
-                thirdGroups.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68622)).Append(fields);
-                thirdGroups.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68628));
+                thirdGroups.Append(StartupGuard.LoadEncryptedString(68622)).Append(fields);
+                thirdGroups.Append(StartupGuard.LoadEncryptedString(68628));
             }
             if (thirdGroups.Length > 0)
             {
                 if (builder.Length > 0)
                 {
-                    builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68634));
+                    builder.Append(StartupGuard.LoadEncryptedString(68634));
                 }
-                builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68640)).Append(thirdPrefix).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68646));
-                builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68652));
-                builder.Append(thirdGroups).Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68662));
+                builder.Append(StartupGuard.LoadEncryptedString(68640)).Append(thirdPrefix).Append(StartupGuard.LoadEncryptedString(68646));
+                builder.Append(StartupGuard.LoadEncryptedString(68652));
+                builder.Append(thirdGroups).Append(StartupGuard.LoadEncryptedString(68662));
             }
 
             // The closing text is added whenever the sheet exists, even if no section was written.
-            builder.Append(eSTtrkpk2xnMmkLUTv.eHJNYN113(68668));
+            builder.Append(StartupGuard.LoadEncryptedString(68668));
             return builder;
         }
     }
