@@ -167,7 +167,7 @@ namespace cyraRa
 
                 // Opens the help window non-modally, so this dialog stays usable while help is
                 // open.
-                aeHelp e1 = new aeHelp(h, _aeConnector._commandFolder);
+                aeHelp e1 = new aeHelp(h, _aeConnector.trackingkey);
                 e1.Show();
                 return;
             }

@@ -1266,4 +1266,14 @@ namespace cyraRa
 
     }
 
+    /// <summary>
+    /// Column type codes of aeTable, as its summary gives them.
+    /// </summary>
+    internal enum ArrayDataType
+    {
+        aeNONE = 0,
+        aeTEXT = 1,
+        aeNUMERIC = 2,
+        aeDATE = 3
+    }
 }

@@ -287,7 +287,7 @@ namespace cyraRa {
                                     // push the finished job's result into the table
                                     StringBuilder resultUrl = new StringBuilder((string)ConcatThreeStrings(StartupGuard.LoadEncryptedString(67268), job_id, StartupGuard.LoadEncryptedString(67388)));
                                     AppendText(AppendText(resultUrl, StartupGuard.LoadEncryptedString(67400)), final_api_endpoint);
-                                    List<List<string>> rows = aeWebRequest.SendCSVWebRequest(resultUrl, headers);
+                                    List<List<string>> rows = aeWebRequest.SendCSVWebRequest(resultUrl.ToString(), headers);
                                     dtList.populateColumnsFromCsvList(rows, true, StartupGuard.LoadEncryptedString(67422), null, StartupGuard.LoadEncryptedString(67444), StartupGuard.LoadEncryptedString(67450));
                                     break;
                                 }
@@ -341,7 +341,7 @@ namespace cyraRa {
                             _lastQuery = GetNow();
 
                             // push it into a table
-                            List<List<string>> rows = aeWebRequest.SendCSVWebRequest(url, headers);
+                            List<List<string>> rows = aeWebRequest.SendCSVWebRequest(url.ToString(), headers);
                             dtList.populateColumnsFromCsvList(rows, true, StartupGuard.LoadEncryptedString(67592), null, StartupGuard.LoadEncryptedString(67614), StartupGuard.LoadEncryptedString(67620));
                         }
                     }

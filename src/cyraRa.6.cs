@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Collections.Specialized;
 using System.Security.Cryptography;
-using altevel;
 using System.Runtime.CompilerServices;
 
 namespace cyraRa {
@@ -20,11 +19,9 @@ namespace cyraRa {
                 err
             };
 
-            // The header row and the data row are each keyed by the MD5 of their own cells.
-            _return._cols.Add(new string[] { "Error" }.MD5());
-            _return._data.Add(_row1.MD5(), _row1);
+            _return.addColumn(_row1, "Error");
 
-            return _return.ToArray();
+            return _return.objects();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -78,7 +78,6 @@ namespace cyraRa
             this.client_secret = StartupGuard.LoadEncryptedString(73128);
             this.authorize_uri = StartupGuard.LoadEncryptedString(73180);
             this.access_token_uri = StartupGuard.LoadEncryptedString(73318);
-            IHR7YYeUCQqN1s8wDrN(this);
             this._aeConnector = ae;
             this.InitializeComponent();
             this.DialogResult = DialogResult.Cancel;

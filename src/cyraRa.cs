@@ -35,6 +35,7 @@ namespace cyraRa {
         public static string ribbonXmlMedium;
         public static string ribbonXml;
         public static string ribbonXmlSetup;
+        public static string ConnectorCode;
 
         // Configuration variables
         private string aeConnectorConfig;
@@ -118,7 +119,7 @@ namespace cyraRa {
         /// <param name="function">For setting the querying parameters</param>
         public object RunWizardCampaigns(List<string> function) {
             try {
-                CampaignsWizard f = new CampaignsWizard(this, function);
+                CampaignsSchedulingAPI f = new CampaignsSchedulingAPI(this, function);
                 f.SetProMode(_promode);
                 DialogResult dr = f.ShowDialog();
                 if (dr == DialogResult.OK) {
@@ -141,7 +142,7 @@ namespace cyraRa {
         /// <param name="function">For setting the querying parameters</param>
         public object RunWizardContacts(List<string> function) {
             try {
-                ContactsWizard f = new ContactsWizard(this, function);
+                ContactsAPI f = new ContactsAPI(this, function);
                 f.SetProMode(_promode);
                 DialogResult dr = f.ShowDialog();
                 if (dr == DialogResult.OK) {
@@ -164,7 +165,7 @@ namespace cyraRa {
         /// <param name="function">For setting the querying parameters</param>
         public object RunWizardOther(List<string> function) {
             try {
-                OtherWizard f = new OtherWizard(this, function);
+                OtherBulkActivities f = new OtherBulkActivities(this, function);
                 f.SetProMode(_promode);
                 DialogResult dr = f.ShowDialog();
                 if (dr == DialogResult.OK) {
@@ -290,7 +291,7 @@ namespace cyraRa {
                         }
 
                         _lastQuery = DateTime.Now;
-                        string text = (string)HttpCommunicator.OnWebPageQueryPostData(method, url, strNVC, postData);
+                        string text = SendJsonRequest(method, url, strNVC, postData);
                         // An error reply is returned as an error table, and any pages already
                         // gathered are dropped.
                         if (text.Contains("<errorDetails>")) {
@@ -301,9 +302,9 @@ namespace cyraRa {
                         object[,] results = aeJson.JsonDecode(text, path, new List<string>() { rootPath });
 
                         // The first page creates the table. Later pages are joined onto it with
-                        // ConcatenateRight.
-                        if (table.Count != 0) {
-                            table = (aeTable)table.ConcatenateRight(results);
+                        // appendFromArray.
+                        if (table.rowCount() != 0) {
+                            table = table.appendFromArray(results);
                         }
                         else {
                             table = new aeTable(results, true);
@@ -315,7 +316,7 @@ namespace cyraRa {
                     // Cancel click be handled between pages.
                     if (q.Count > 1) {
                         qStatus.lblCount.Text = string.Concat("Page ", i.ToString(), "/", q.Count.ToString());
-                        qStatus.lblStatus.Text = string.Concat(table.Count.ToString(), " records retrieved.");
+                        qStatus.lblStatus.Text = string.Concat(table.rowCount().ToString(), " records retrieved.");
                         if (!qStatus.showing) {
                             qStatus.Show();
                         }
@@ -333,7 +334,7 @@ namespace cyraRa {
             }
 
             qStatus.Close();
-            object[] output = (object[])table.ReturnItems();
+            object[] output = table.objects();
             return output;
         }
     }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace cyraRa {
-    public partial class AccountsWizard : Form {
+    public partial class AccountsTemplateWizard : Form {
         
         bool promode;
         cyraRa connector;
@@ -29,7 +29,7 @@ namespace cyraRa {
         /// exception from a lookup call or cast leaves the constructor. RunWizardAccounts catches
         /// it and shows the message.
         /// </summary>
-        public AccountsWizard(cyraRa c, List<string> f) {
+        public AccountsTemplateWizard(cyraRa c, List<string> f) {
             InitializeComponent();
             connector = c;
             function = f;
