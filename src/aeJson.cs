@@ -905,7 +905,7 @@ namespace cyraRa
                                     duplicateIndex++;
                                 }
                                 ((Hashtable)row)[propName + "-" + duplicateIndex] = value;
-                                if (!propName.Contains(propName + "-" + duplicateIndex))
+                                if (!columnNames.Contains(propName + "-" + duplicateIndex))
                                 {
                                     columnNames.Add(propName + "-" + duplicateIndex);
                                 }
