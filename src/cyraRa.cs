@@ -68,8 +68,9 @@ namespace cyraRa {
         public cyraRa() {
             // Set constructor variables
             _lastQuery = DateTime.Now;
-            // Every request URL starts with this base.
-            api_endpoint = "https://api.cc.email/v3/";
+            // Every request URL starts with this base. CYRARA_API_ENDPOINT points it elsewhere, such
+            // as the stand-in API on this machine.
+            api_endpoint = Environment.GetEnvironmentVariable("CYRARA_API_ENDPOINT") ?? "https://api.cc.email/v3/";
 
             // The config file is looked for in the application's base directory.
             aeConnectorConfig = AppDomain.CurrentDomain.BaseDirectory + "cyraRa.config";
