@@ -295,7 +295,7 @@ namespace cyraRa {
                         string text = SendJsonRequest(method, url, strNVC, postData);
                         // An error reply is returned as an error table, and any pages already
                         // gathered are dropped.
-                        if (text.Contains("<errorDetails>")) {
+                        if (text.StartsWith("Error: ") || text.Contains("<errorDetails>")) {
                             qStatus.Close();
                             return getErrorInTable(text);
                         }
