@@ -87,6 +87,7 @@ namespace cyraRa
         {
             _aeConnector = ae;
             InitializeComponent();
+            PopulateCombobox();
             // This overrides the height that InitializeComponent applied from ClientSize.
             this.Height = 549;
             //populate defaults
