@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using ApiServer;
 using Xunit;
 
@@ -15,10 +13,7 @@ namespace cyraRa.Tests {
         readonly string baseUrl;
 
         public AccountsTests() {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Listener.FreePort();
             api = new StandInApi(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.json"));
             baseUrl = "http://127.0.0.1:" + port + "/";
         }
@@ -27,11 +22,7 @@ namespace cyraRa.Tests {
 
         object Run(string endpointPath, bool pro, params string[] variables) {
             Environment.SetEnvironmentVariable("CYRARA_API_ENDPOINT", baseUrl + endpointPath);
-            cyraRa connector = new cyraRa { _variables = new Dictionary<string, object>() };
-            for (int i = 0; i < variables.Length; i += 2)
-                connector._variables.Add(variables[i], variables[i + 1]);
-            connector.SetProMode(pro);
-            return connector.RunFunctionAccounts(null);
+            return ConnectorTests.Connector(pro, variables).RunFunctionAccounts(null);
         }
 
         [Fact]

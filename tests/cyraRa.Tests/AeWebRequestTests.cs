@@ -64,13 +64,18 @@ namespace cyraRa.Tests {
 
         internal Listener(Action<HttpListenerRequest, HttpListenerResponse> handle) {
             this.handle = handle;
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
+            Url = "http://127.0.0.1:" + FreePort() + "/";
             listener.Prefixes.Add(Url);
             listener.Start();
             listener.BeginGetContext(Answer, null);
+        }
+
+        internal static int FreePort() {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         void Answer(IAsyncResult ar) {

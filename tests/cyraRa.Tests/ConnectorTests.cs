@@ -4,6 +4,17 @@ using Xunit;
 
 namespace cyraRa.Tests {
     public class ConnectorTests {
+        /// <summary>
+        /// A connector joined the way the host joins it: variables given as name, value pairs.
+        /// </summary>
+        internal static cyraRa Connector(bool pro, params string[] variables) {
+            cyraRa connector = new cyraRa { _variables = new Dictionary<string, object>() };
+            for (int i = 0; i < variables.Length; i += 2)
+                connector._variables.Add(variables[i], variables[i + 1]);
+            connector.SetProMode(pro);
+            return connector;
+        }
+
         internal static string ErrorText(object result) {
             object[] table = Assert.IsType<object[]>(result);
             Assert.Equal("Error", ((Dictionary<int, string>)table[1])[0]);
@@ -12,8 +23,7 @@ namespace cyraRa.Tests {
 
         [Fact]
         public void AnEmptyAccountGivesTheErrorTableBeforeAnyRequest() {
-            cyraRa connector = new cyraRa { _variables = new Dictionary<string, object> { { "account", "" }, { "method", "GET" } } };
-            Assert.Equal("No account has been selected.", ErrorText(connector.RunFunctionAccounts("GET accounts")));
+            Assert.Equal("No account has been selected.", ErrorText(Connector(false, "account", "", "method", "GET").RunFunctionAccounts("GET accounts")));
         }
 
         [Fact]

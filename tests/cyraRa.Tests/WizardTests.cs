@@ -11,14 +11,6 @@ namespace cyraRa.Tests {
     /// dialog and closes it the way a user would.
     /// </summary>
     public class WizardTests {
-        static cyraRa Connector(bool pro, params string[] variables) {
-            cyraRa connector = new cyraRa { _variables = new Dictionary<string, object>() };
-            for (int i = 0; i < variables.Length; i += 2)
-                connector._variables.Add(variables[i], variables[i + 1]);
-            connector.SetProMode(pro);
-            return connector;
-        }
-
         static T Field<T>(Form form, string name) {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
@@ -67,7 +59,7 @@ namespace cyraRa.Tests {
 
         [Fact]
         public void AccountsWizardOpensForAFunctionAndClosingReturnsNull() {
-            cyraRa connector = Connector(true);
+            cyraRa connector = ConnectorTests.Connector(true);
             Assert.Null(Wizard<AccountsWizard>(() => connector.RunWizardAccounts(new List<string>()), dialog => {
                 Assert.True(Field<Button>(dialog, "button5").Enabled);
                 dialog.Close();
@@ -76,7 +68,7 @@ namespace cyraRa.Tests {
 
         [Fact]
         public void ContactsWizardKeepsProOptionsOffAndListsTheHostSheets() {
-            cyraRa connector = Connector(false);
+            cyraRa connector = ConnectorTests.Connector(false);
             connector.AddSheetTextColumn("Sheet1", "email", new[] { "a@x.example" });
             Assert.Null(Wizard<ContactsAPI>(() => connector.RunWizardContacts(new List<string>()), dialog => {
                 Assert.Equal(new[] { false, false, false, true, true }, Enabled(dialog, "radioButton2", "radioButton4", "radioButton5", "radioButton1", "radioButton3"));
@@ -87,7 +79,7 @@ namespace cyraRa.Tests {
 
         [Fact]
         public void CampaignsWizardShowsTheStoredOperationWithProOptionsOn() {
-            cyraRa connector = Connector(true, "Operation", "CampaignSchedulesStart", "CampaignScheduleId", "4711");
+            cyraRa connector = ConnectorTests.Connector(true, "Operation", "CampaignSchedulesStart", "CampaignScheduleId", "4711");
             Assert.Null(Wizard<CampaignsSchedulingAPI>(() => connector.RunWizardCampaigns(new List<string>()), dialog => {
                 Assert.Equal(new[] { true, true, true }, Enabled(dialog, "radioButton2", "radioButton4", "radioButton5"));
                 Assert.True(Field<RadioButton>(dialog, "radioButton3").Checked);
@@ -98,7 +90,7 @@ namespace cyraRa.Tests {
 
         [Fact]
         public void OtherWizardCancelReturnsNullAndProModeEnablesTheFirstOptions() {
-            Assert.Null(Wizard<OtherBulkActivities>(() => Connector(true).RunWizardOther(new List<string>()), dialog => {
+            Assert.Null(Wizard<OtherBulkActivities>(() => ConnectorTests.Connector(true).RunWizardOther(new List<string>()), dialog => {
                 Assert.Equal(new[] { true, true, true }, Enabled(dialog, "radioButton1", "radioButton2", "radioButton3"));
                 Assert.True(Field<RadioButton>(dialog, "radioButton4").Checked);
                 Cancel(dialog);
@@ -107,7 +99,7 @@ namespace cyraRa.Tests {
 
         [Fact]
         public void OtherWizardShowsTheStoredSourceAndOkReturnsItsLines() {
-            cyraRa connector = Connector(false, "OtherBulkActivitySource", "CustomField", "CustomFieldVisitorsTag", "visits");
+            cyraRa connector = ConnectorTests.Connector(false, "OtherBulkActivitySource", "CustomField", "CustomFieldVisitorsTag", "visits");
             object lines = Wizard<OtherBulkActivities>(() => connector.RunWizardOther(new List<string>()), dialog => {
                 Assert.Equal("visits", Field<TextBox>(dialog, "textBox5").Text);
                 All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
