@@ -654,6 +654,10 @@ namespace cyraRa
             // {
             NextToken(jsonChars, ref index);
 
+            // A requested node found among the keys is captured for its own value only; the
+            // following keys start again from the flag this object was called with.
+            bool captureParent = captureThisNode;
+
             // Commas are consumed wherever they appear, without checking their position between
             // members.
             while (true)
@@ -790,6 +794,7 @@ namespace cyraRa
                         // JsonDecodeCampaignSubscriberActivity read this tree rather than the
                         // rows.
                         table[key] = value;
+                        captureThisNode = captureParent;
 
                         break;
                 }
@@ -1016,14 +1021,15 @@ namespace cyraRa
                         try
                         {
                             // ConvertFromUtf32 throws for code points in the surrogate range, and
-                            // a '?' is appended in their place.
+                            // a '?' is appended in their place. The four hex digits are skipped
+                            // either way.
                             s.Append(char.ConvertFromUtf32(((int)codePoint)));
-                            index += 4;
                         }
                         catch
                         {
                             s.Append(@"?");
                         }
+                        index += 4;
                     }
                 }
                 else

@@ -26,7 +26,7 @@ namespace cyraRa.Tests {
 
         [Fact]
         public void NodesTabulateOnlyTheNamedBranch() {
-            string json = "{\"meta\":{\"total\":2},\"results\":[{\"id\":\"x\"},{\"id\":\"y\"}]}";
+            string json = "{\"meta\":{\"total\":2},\"results\":[{\"id\":\"x\"},{\"id\":\"y\"}],\"next\":{\"page\":2}}";
             object[,] m = aeJson.JsonDecode(json, "", new List<string> { "results" });
             Assert.Equal(3, m.GetLength(0));
             Assert.Equal(new List<object> { "id" }, Row(m, 0));
@@ -39,6 +39,12 @@ namespace cyraRa.Tests {
             object[,] m = aeJson.JsonDecode(json, "");
             Assert.Equal(new List<object> { "a-b", "t", "t-1", "t-2" }, Row(m, 0));
             Assert.Equal(new List<object> { 2.0, 4.0, 5.0, 6.0 }, Row(m, 2));
+        }
+
+        [Fact]
+        public void AHalfSurrogateEscapeBecomesOneQuestionMark() {
+            object[,] m = aeJson.JsonDecode("[{\"s\":\"a\\ud83db\"}]", "");
+            Assert.Equal("a?b", m[1, 0]);
         }
 
         [Fact]
