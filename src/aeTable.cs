@@ -473,11 +473,11 @@ namespace cyraRa
                     else if (columnType == (int)ArrayDataType.aeDATE)
                     {
                         DateTime?[] result = new DateTime?[columnCountRows];
-                        // A column format starting with "dd/mm/yyyy" replaces dateformat with that
-                        // format taken from its sixth character on.
+                        // A column format starting with "dd/mm/yyyy" replaces dateformat with the
+                        // day/month/year format.
                         string cellformat = dateformat;
                         if (dataFormat != null && dataFormat.ContainsKey(j) && dataFormat[j].StartsWith("dd/mm/yyyy"))
-                            cellformat = dataFormat[j].Substring(5);
+                            cellformat = "dd/MM/yyyy";
                         for (int k = columnStartRow; k <= endRow; k++)            // loop through the data array rows      
                         {
                             string value = array[j][k];
@@ -804,7 +804,9 @@ namespace cyraRa
                     if (colCaption != _columnCaptions[i])
                         continue;
 
-                    if (columnType == _columnTypes[i])
+                    // An input column with no non-empty cells joins whatever type the internal
+                    // column holds.
+                    if (columnType == _columnTypes[i] || columnType == (int)ArrayDataType.aeNONE)
                     {
                         columnNumber = i;
                         break;
@@ -1168,7 +1170,7 @@ namespace cyraRa
                                     }
                                     // A quoted item that lands in a numeric column is not stored.
                                     if (_columnTypes[colcount] == (int)ArrayDataType.aeTEXT)
-                                        _textArrays[colcount][rowcount] = s;
+                                        _textArrays[colcount][rowcount] = s.Substring(1, s.Length - 2);
                                 }
                                 else
                                 {

@@ -33,6 +33,10 @@ namespace cyraRa.Tests {
             Assert.Equal(new double?[] { null, 5, 6 }, joined._numericArrays[2]);
             Assert.Equal("extra", joined._columnCaptions[2]);
             Assert.Equal(1, t.rowCount());
+
+            aeTable blank = t.appendFromArray(new object[,] { { "n" }, { null } });
+            Assert.Equal(2, blank._columnTypes[1]);
+            Assert.Equal(new double?[] { 1, null }, blank._numericArrays[1]);
         }
 
         [Fact]
@@ -49,6 +53,20 @@ namespace cyraRa.Tests {
             Assert.Equal(new double?[] { 1234.5, 0.25 }, t._numericArrays[1]);
             Assert.Equal(new[] { "0123", "5" }, t._textArrays[2]);
             Assert.Equal("Name", t._columnCaptions[3]);
+
+            aeTable given = new aeTable();
+            given.populateColumnsFromCsvList(new List<List<string>> { new List<string> { "Day", "02/01/2026" } },
+                true, "yyyy-MM-dd", new Dictionary<int, string> { { 0, "dd/mm/yyyy" } }, ",", ".");
+            Assert.Equal(new DateTime?[] { new DateTime(2026, 1, 2) }, given._dateArrays[0]);
+        }
+
+        [Fact]
+        public void ExportListRowsStoreQuotedItemsAsTextWithoutQuotes() {
+            aeTable t = new aeTable();
+            t.populateSheetFromExportList(new List<string> { "[\"name\",\"n\"]", "[\"a\",1]", "[\"b\",2]" });
+            Assert.Equal(new Dictionary<int, string> { { 0, "name" }, { 1, "n" } }, t._columnCaptions);
+            Assert.Equal(new[] { "a", "b" }, t._textArrays[0]);
+            Assert.Equal(new double?[] { 1, 2 }, t._numericArrays[1]);
         }
 
         [Fact]
