@@ -44,8 +44,8 @@ namespace cyraRa {
                 request.Proxy = WebRequest.GetSystemWebProxy();
                 // This is outside the try block, so a connection failure here throws instead of
                 // returning error text.
-                Stream stream = request.GetRequestStream();
-                stream.Write(bytes, 0, bytes.Length);
+                using (Stream stream = request.GetRequestStream())
+                    stream.Write(bytes, 0, bytes.Length);
                 try {
                     using (StreamReader reader = new StreamReader(((HttpWebResponse)request.GetResponse()).GetResponseStream())) {
                         return reader.ReadToEnd();
@@ -93,8 +93,8 @@ namespace cyraRa {
             byte[] bytes = Encoding.UTF8.GetBytes(data.ToString());
             request.ContentLength = bytes.Length;
             request.Proxy = WebRequest.GetSystemWebProxy();
-            Stream stream = request.GetRequestStream();
-            stream.Write(bytes, 0, bytes.Length);
+            using (Stream stream = request.GetRequestStream())
+                stream.Write(bytes, 0, bytes.Length);
             try {
                 using (StreamReader sreader = new StreamReader(((HttpWebResponse)request.GetResponse()).GetResponseStream())) {
                     string line;
@@ -147,6 +147,7 @@ namespace cyraRa {
                 // Statuses above 204 are reported as error text instead of being parsed.
                 if (status > 204) {
                     returnCodeDescription = "Error: " + codeDescription(status);
+                    response.Close();
                     }
                 else {
                     char q = '\u0022';
@@ -188,8 +189,8 @@ namespace cyraRa {
                                             output.Add(slist);
                                             outputColumns++;
                                             if (multirow) {
-                                                for (int col = 0; col < rowIndex - 1; col++) {
-                                                    output[valueIndex].Add(null);
+                                                for (int col = 0; col < rowIndex; col++) {
+                                                    slist.Add(null);
                                                 }
                                             }
                                         }
@@ -225,16 +226,16 @@ namespace cyraRa {
                                         output.Add(slist);
                                         outputColumns++;
                                         if (multirow) {
-                                            for (int col = 0; col < rowIndex - 1; col++) {
-                                                output[valueIndex].Add(null);
+                                            for (int col = 0; col < rowIndex; col++) {
+                                                slist.Add(null);
                                             }
                                         }
                                     }
                                     // The last value on a line is complete when it is empty,
                                     // unquoted, or ends with the closing quote. Otherwise it is a
                                     // quoted value that continues on the next physical line.
-                                    if (startIndex + 1 >= charsLength || chars[startIndex] != q || (chars[startIndex] == q && chars[charsLength - 1] == q)) {
-                                        if (startIndex + 1 >= charsLength) {
+                                    if (startIndex >= charsLength || chars[startIndex] != q || (startIndex + 1 < charsLength && chars[charsLength - 1] == q)) {
+                                        if (startIndex >= charsLength) {
                                             output[valueIndex].Add(null);
                                         }
                                         else if (chars[startIndex] != q) {
@@ -325,11 +326,12 @@ namespace cyraRa {
                 request.Timeout = 60000;
                 request.ContentLength = data.Length;
                 try {
-                    Stream stream = request.GetRequestStream();
-                    stream.Write(data, 0, data.Length);
+                    using (Stream stream = request.GetRequestStream())
+                        stream.Write(data, 0, data.Length);
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     int status = (int)response.StatusCode;
                     if (status > 204) {
+                        response.Close();
                         string returnCodeDescription = "Error: " + codeDescription(status);
                         return (returnCodeDescription);
                     }
@@ -353,6 +355,7 @@ namespace cyraRa {
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     int status = (int)response.StatusCode;
                     if (status > 204) {
+                        response.Close();
                         return ("Error: " + codeDescription(status));
                     }
                     else {
@@ -382,11 +385,12 @@ namespace cyraRa {
                 byte[] data = Encoding.UTF8.GetBytes(postData.ToString());
                 request.ContentLength = data.Length;
                 try {
-                    Stream stream = request.GetRequestStream();
-                    stream.Write(data, 0, data.Length);
+                    using (Stream stream = request.GetRequestStream())
+                        stream.Write(data, 0, data.Length);
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     int status = (int)response.StatusCode;
                     if (status > 204) {
+                        response.Close();
                         return ("Error: " + codeDescription(status));
                     }
                     else {
@@ -409,6 +413,7 @@ namespace cyraRa {
                     HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                     int status = (int)response.StatusCode;
                     if (status > 204) {
+                        response.Close();
                         return ("Error: " + codeDescription(status));
                     }
                     else {
@@ -439,8 +444,8 @@ namespace cyraRa {
             request.Timeout = 60000;
             request.ContentLength = data.Length;
             try {
-                Stream stream = request.GetRequestStream();
-                stream.Write(data, 0, data.Length);
+                using (Stream stream = request.GetRequestStream())
+                    stream.Write(data, 0, data.Length);
                 WebResponse response = (HttpWebResponse)request.GetResponse();
                 using (StreamReader s = new StreamReader(response.GetResponseStream())) {
                     return s.ReadToEnd();

@@ -41,15 +41,15 @@ namespace cyraRa.Tests {
 
         [Fact]
         public void CsvIsReturnedColumnByColumnWithQuotesResolved() {
-            string csv = "id,name,note\r\n1,\"Smith, Jo\",\"say \"\"hi\"\"\"\r\n2,,plain\r\n";
+            string csv = "id,name,note\r\n1,\"Smith, Jo\",\"say \"\"hi\"\"\"\r\n2,,plain\r\n3,z,k\r\n";
             using (Listener server = new Listener((request, response) => {
                 byte[] body = Encoding.UTF8.GetBytes(csv);
                 response.OutputStream.Write(body, 0, body.Length);
             })) {
                 List<List<string>> columns = aeWebRequest.SendCSVWebRequest(server.Url, new NameValueCollection());
-                Assert.Equal(new[] { "id", "1", "2" }, columns[0]);
-                Assert.Equal(new[] { "name", "Smith, Jo", null }, columns[1]);
-                Assert.Equal(new[] { "note", "say \"hi\"", "plain" }, columns[2]);
+                Assert.Equal(new[] { "id", "1", "2", "3" }, columns[0]);
+                Assert.Equal(new[] { "name", "Smith, Jo", null, "z" }, columns[1]);
+                Assert.Equal(new[] { "note", "say \"hi\"", "plain", "k" }, columns[2]);
             }
         }
     }
