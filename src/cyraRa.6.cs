@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 
@@ -186,7 +187,7 @@ namespace cyraRa {
                 if(_variables[key].GetType() == typeof(string)) {
                     string v = (string) _variables[key];
                     nvc.Add(key, v);
-                } else if(_variables[key].GetType() == typeof(List<string>)) {
+                } else if(_variables[key].GetType() == typeof(List<string>) && ((List<string>)_variables[key]).Count > 0) {
                     // Only the first list element is added.
                     string v = ((List<string>)_variables[key])[0];
                     nvc.Add(key, v);
@@ -245,30 +246,30 @@ namespace cyraRa {
                 List<string> _li = (List<string>) _variables[key];
                 for(int i = 0; i < _li.Count; i++) {
                     double dub;
-                    // TryParse and the appended number both follow the current culture; text that
-                    // does not parse is skipped.
-                    bool _temp = double.TryParse(_li[i], out dub);
+                    // TryParse follows the current culture and the number is written in JSON form;
+                    // text that does not parse to a finite number is skipped.
+                    bool _temp = double.TryParse(_li[i], out dub) && !double.IsNaN(dub) && !double.IsInfinity(dub);
                     if(_temp) {
                         if(i < jsonList.Count) {
                             if(jsonList[i].Length > 0)
                                 jsonList[i].Append(',');
-                            jsonList[i].Append('"').Append(key).Append("\":").Append(dub);
+                            jsonList[i].Append('"').Append(key).Append("\":").Append(dub.ToString(CultureInfo.InvariantCulture));
                         } else {
-                            jsonList.Add(new StringBuilder("\"").Append(key).Append("\":").Append(dub));
+                            jsonList.Add(new StringBuilder("\"").Append(key).Append("\":").Append(dub.ToString(CultureInfo.InvariantCulture)));
                         }
                     }
                 }
         } else if(_variables.ContainsKey(key) && _variables[key].GetType() == typeof(string)) {
                 string _value = (string)_variables[key];
                 double dub;
-                bool _temp = double.TryParse(_value, out dub);
+                bool _temp = double.TryParse(_value, out dub) && !double.IsNaN(dub) && !double.IsInfinity(dub);
                 if(_temp) {
                     if(0 < jsonList.Count) {
                         if(jsonList[0].Length > 0)
                             jsonList[0].Append(',');
-                        jsonList[0].Append('"').Append(key).Append("\":").Append(dub);
+                        jsonList[0].Append('"').Append(key).Append("\":").Append(dub.ToString(CultureInfo.InvariantCulture));
                     } else {
-                        jsonList.Add(new StringBuilder("\"").Append(key).Append("\":").Append(dub));
+                        jsonList.Add(new StringBuilder("\"").Append(key).Append("\":").Append(dub.ToString(CultureInfo.InvariantCulture)));
                     }
                 }
             }
@@ -353,9 +354,9 @@ namespace cyraRa {
                 List<string> _keys = (List<string>) _variables[keyName];
                 List<string> _values = (List<string>) _variables[keyValue];
                 // Names and values are paired by reading both lists at the same index; a pair is
-                // skipped when either side is null or empty. A list on one side and a string on
-                // the other writes nothing.
-                for(int i = 0; i < _keys.Count; i++) {
+                // skipped when either side is null, empty or missing. A list on one side and a
+                // string on the other writes nothing.
+                for(int i = 0; i < _keys.Count && i < _values.Count; i++) {
                     if( !string.IsNullOrEmpty(_keys[i]) && !string.IsNullOrEmpty(_values[i])) {
                         if(i < jsonList.Count) {
                             if(jsonList[i].Length > 0)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Text;
 
@@ -17,22 +18,22 @@ namespace cyraRa
 			{
 				c = (string)_variables[key];
 
-				if (c == "false" || c == "eMail")
+				if (c == "false" || c == "true")
 				{
 					if ((json.Length > 0)) { json.Append(','); }
-					json.Append(",\"").Append(key).Append("\":").Append(c);
+					json.Append("\"").Append(key).Append("\":").Append(c);
 				}
 			}
 			else
 			{
-				if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(List<string>)))
+				if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 				{
 					d = ((List<string>)_variables[key])[0];
 
-					if (d == "false" || d == "eMail")
+					if (d == "false" || d == "true")
 					{
 						if ((json.Length > 0)) { json.Append(','); }
-						json.Append(",\"").Append(key).Append("\":").Append(d);
+						json.Append("\"").Append(key).Append("\":").Append(d);
 					}
 				}
 			}
@@ -59,24 +60,24 @@ namespace cyraRa
 
 					b = double.TryParse(c, out cd);
 
-					if (b)
+					if (b && !double.IsNaN(cd) && !double.IsInfinity(cd))
 					{
 						if ((json.Length > 0)) { json.Append(','); }
-						json.Append(",\"").Append(key).Append("\":").Append(cd);
+						json.Append("\"").Append(key).Append("\":").Append(cd.ToString(CultureInfo.InvariantCulture));
 					}
 				}
 				else
 				{
-					if ((_variables[key].GetType() == typeof(List<string>)))
+					if ((_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 					{
 						d = ((List<string>)_variables[key])[0];
 
 						bd = double.TryParse(d, out dd);
 
-						if (bd)
+						if (bd && !double.IsNaN(dd) && !double.IsInfinity(dd))
 						{
 							if ((json.Length > 0)) { json.Append(','); }
-							json.Append(",\"").Append(key).Append("\":").Append(dd);
+							json.Append("\"").Append(key).Append("\":").Append(dd.ToString(CultureInfo.InvariantCulture));
 						}
 					}
 				}
@@ -107,12 +108,12 @@ namespace cyraRa
 					if (b)
 					{
 						if ((json.Length > 0)) { json.Append(','); }
-						json.Append(",\"").Append(key).Append("\":").Append(x);
+						json.Append("\"").Append(key).Append("\":").Append(x);
 					}
 				}
 				else
 				{
-					if ((_variables[key].GetType() == typeof(List<string>)))
+					if ((_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 					{
 						d = ((List<string>)_variables[key])[0];
 
@@ -121,7 +122,7 @@ namespace cyraRa
 						if (bd)
 						{
 							if ((json.Length > 0)) { json.Append(','); }
-							json.Append(",\"").Append(key).Append("\":").Append(dx);
+							json.Append("\"").Append(key).Append("\":").Append(dx);
 						}
 					}
 				}
@@ -139,15 +140,15 @@ namespace cyraRa
 			if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(string)))
 			{
 				if ((json.Length > 0)) { json.Append(','); }
-				json.Append(",\"").Append(key).Append("\"").Append(":").Append("\"").Append((string)_variables[key]).Append("\"");
+				json.Append("\"").Append(key).Append("\"").Append(":").Append("\"").Append(jsonEscape((string)_variables[key])).Append("\"");
 			}
 			else
 			{
-				if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(List<string>)))
+				if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 				{
 					c = ((List<string>)_variables[key])[0];
 					if ((json.Length > 0)) { json.Append(','); }
-					json.Append(",\"").Append(key).Append("\"").Append(":").Append("\"").Append(c).Append("\"");
+					json.Append("\"").Append(key).Append("\"").Append(":").Append("\"").Append(jsonEscape(c)).Append("\"");
 				}
 			}
 
@@ -163,15 +164,15 @@ namespace cyraRa
 			if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(string)))
 			{
 				if ((json.Length > 0)) { json.Append(','); }
-				json.Append(",").Append("\"").Append(key).Append("\":[\"").Append((string)_variables[key]).Append("\"").Append("]");
+				json.Append("\"").Append(key).Append("\":[\"").Append(jsonEscape((string)_variables[key])).Append("\"").Append("]");
 			}
 			else
 			{
-				if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(List<string>)))
+				if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 				{
 					c = ((List<string>)_variables[key])[0];
 					if ((json.Length > 0)) { json.Append(','); }
-					json.Append(",").Append("\"").Append(key).Append("\":[\"").Append(c).Append("\"").Append("]");
+					json.Append("\"").Append(key).Append("\":[\"").Append(jsonEscape(c)).Append("\"").Append("]");
 				}
 			}
 
@@ -186,7 +187,7 @@ namespace cyraRa
 
 			if (_variables.ContainsKey(keyName))
 			{
-				if ((_variables[keyName].GetType() == typeof(List<string>)))
+				if ((_variables[keyName].GetType() == typeof(List<string>)) && ((List<string>)_variables[keyName]).Count > 0)
 				{
 					c = ((List<string>)_variables[keyName])[0];
 				}
@@ -209,7 +210,7 @@ namespace cyraRa
 
 			if (_variables.ContainsKey(keyValue))
 			{
-				if ((_variables[keyValue].GetType() == typeof(List<string>)))
+				if ((_variables[keyValue].GetType() == typeof(List<string>)) && ((List<string>)_variables[keyValue]).Count > 0)
 				{
 					d = ((List<string>)_variables[keyValue])[0];
 				}
@@ -238,7 +239,7 @@ namespace cyraRa
 				}
 
 				if ((json.Length > 0)) { json.Append(','); }
-				json.Append(",\"").Append(c).Append("\":\"").Append(d).Append("\"");
+				json.Append("\"").Append(jsonEscape(c)).Append("\":\"").Append(jsonEscape(d)).Append("\"");
 			}
 			while (false);
 
