@@ -229,8 +229,8 @@ namespace cyraRa {
                             string job_status = null;
 
                             // The polling budget is 60 attempts spaced 5 seconds apart, about five
-                            // minutes. If the finished status is never seen, the loop ends without
-                            // an error and the caller gets whatever table has been built so far.
+                            // minutes. If the finished status is never seen, the job is reported as
+                            // an error.
                             while (attempt < maxAttempts) {
                                 StringBuilder statusUrl = new StringBuilder((string)ConcatTwoStrings(StartupGuard.LoadEncryptedString(66880), job_id));
                                 AppendText(AppendText(statusUrl, StartupGuard.LoadEncryptedString(66976)), final_api_endpoint);
@@ -270,11 +270,12 @@ namespace cyraRa {
                                 api_url = (string)SendJsonRequest(StartupGuard.LoadEncryptedString(67118), statusUrl, headers, null);
 
                                 if (ContainsText(api_url, StartupGuard.LoadEncryptedString(67128))) {
-                                    // The status is read from a fixed window of 15 characters that
-                                    // starts 10 characters after the marker. If the terminator
-                                    // falls inside that window, the status is cut there; otherwise
-                                    // the full 15 characters are kept.
-                                    job_status = (string)SubstringRange(api_url, IndexOfText(api_url, StartupGuard.LoadEncryptedString(67152)) + 10, 15);
+                                    // The status is read from a window of up to 15 characters that
+                                    // starts 10 characters after the marker, shorter where the
+                                    // response ends first. If the terminator falls inside that
+                                    // window, the status is cut there.
+                                    int statusStart = IndexOfText(api_url, StartupGuard.LoadEncryptedString(67152)) + 10;
+                                    job_status = (string)SubstringRange(api_url, statusStart, Math.Min(15, api_url.Length - statusStart));
                                     if (ContainsText(job_status, StartupGuard.LoadEncryptedString(67176))) {
                                         job_status = (string)SubstringRange(job_status, 0, IndexOfText(job_status, StartupGuard.LoadEncryptedString(67182)));
                                     }
@@ -305,6 +306,10 @@ namespace cyraRa {
                                 }
 
                                 attempt++;
+                            }
+                            if (attempt == maxAttempts) {
+                                CloseForm(queryStatus);
+                                return getErrorInTable("The job did not finish in time.");
                             }
                         }
                     }

@@ -76,10 +76,11 @@ namespace cyraRa
             aeTable table = this._aesheets[sheetName];
             Dictionary<string, int> columnsByCaption = new Dictionary<string, int>();
             // Inverts the caption map so columns can be found by caption. If two columns share a
-            // caption, Dictionary.Add throws ArgumentException.
+            // caption, the first one is used.
             foreach (int columnIndex in table._columnCaptions.Keys)
             {
-                columnsByCaption.Add(table._columnCaptions[columnIndex], columnIndex);
+                if (!columnsByCaption.ContainsKey(table._columnCaptions[columnIndex]))
+                    columnsByCaption.Add(table._columnCaptions[columnIndex], columnIndex);
             }
             int row = 0;
             builder.Append(StartupGuard.LoadEncryptedString(68258));

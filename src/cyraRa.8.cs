@@ -173,10 +173,11 @@ namespace cyraRa {
                 }
                 if (iline.StartsWith(key + StartupGuard.LoadEncryptedString(69858))) {
                     f = true;
+                    string lineKey = key;
                     if (ptype)
-                        key = StartupGuard.LoadEncryptedString(69864) + key;
+                        lineKey = StartupGuard.LoadEncryptedString(69864) + key;
                     // Every matching line is replaced, not only the first.
-                    cfg.Add(key + StartupGuard.LoadEncryptedString(69870) + enc);
+                    cfg.Add(lineKey + StartupGuard.LoadEncryptedString(69870) + enc);
                 } else
                     cfg.Add(line[i]);
             }

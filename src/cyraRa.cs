@@ -100,6 +100,7 @@ namespace cyraRa {
                 AccountsWizard f = new AccountsWizard(this, function);
                 f.SetProMode(_promode);
                 DialogResult dr = f.ShowDialog();
+                f.Dispose();
                 if (dr == DialogResult.OK) {
                     object result = f.GetFunction();
                     return result;
@@ -123,6 +124,7 @@ namespace cyraRa {
                 CampaignsSchedulingAPI f = new CampaignsSchedulingAPI(this, function);
                 f.SetProMode(_promode);
                 DialogResult dr = f.ShowDialog();
+                f.Dispose();
                 if (dr == DialogResult.OK) {
                     object result = f.GetFunction();
                     return result;
@@ -146,6 +148,7 @@ namespace cyraRa {
                 ContactsAPI f = new ContactsAPI(this, function);
                 f.SetProMode(_promode);
                 DialogResult dr = f.ShowDialog();
+                f.Dispose();
                 if (dr == DialogResult.OK) {
                     object result = f.GetFunction();
                     return result;
@@ -169,6 +172,7 @@ namespace cyraRa {
                 OtherBulkActivities f = new OtherBulkActivities(this, function);
                 f.SetProMode(_promode);
                 DialogResult dr = f.ShowDialog();
+                f.Dispose();
                 if (dr == DialogResult.OK) {
                     object result = f.GetFunction();
                     return result;
