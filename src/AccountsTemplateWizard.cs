@@ -61,8 +61,6 @@ namespace cyraRa {
             comStatus.Items.AddRange(connector.ReturnInColumn((object[,])connector.RunFunctionAccounts("GET " + statusquery)));
             cbxAccountStatus.Items.Add("");
             cbxAccountStatus.Items.AddRange(allstatus);
-            comStatus.Items.Add("");
-            comStatus.Items.AddRange(connector.ReturnInColumn((object[,])connector.RunFunctionAccounts("GET " + account_managersquery)));
             cbxAccountManager.Items.Add("");
             cbxAccountManager.Items.AddRange(connector.ReturnInColumn((object[,])connector.RunFunctionAccounts("GET " + account_managersquery)));
             cbxSystemVariable.Items.Add("");
@@ -90,7 +88,7 @@ namespace cyraRa {
 
         /// <summary>
         /// With no selection it falls back to "GET ". Any exception, including a reply that is not
-        /// an object[], empties the result list. lblCount then keeps its previous text.
+        /// an object[], empties the result list and sets the count to 0.
         /// </summary>
         private void RefreshResults() {
             try {
@@ -108,6 +106,7 @@ namespace cyraRa {
                 lstResults.Items.AddRange(res);
             }
             catch {
+                lblCount.Text = "0 records retrieved";
                 lstResults.Items.Clear();
             }
         }
@@ -142,7 +141,7 @@ namespace cyraRa {
             }
             txtCustomCommand.Text = sql;
             function.Add(sql);
-            lstcmds.Items.Add(function);
+            lstcmds.Items.Add(sql);
             lstcmds.SetSelected(lstcmds.Items.Count - 1, true);
         }
 
@@ -150,9 +149,7 @@ namespace cyraRa {
             if (lstcmds.SelectedItem != null) {
                 // The default "GET " entry can never be removed.
                 if (lstcmds.SelectedItem.ToString() != "GET ") {
-                    function.Clear();
-                    function.Add(lstcmds.SelectedIndex.ToString());
-                    lstcmds.Items.Add(function);
+                    function.Remove(lstcmds.SelectedItem.ToString());
                     lstcmds.Items.Remove(lstcmds.SelectedItem);
                 }
             }
@@ -164,7 +161,7 @@ namespace cyraRa {
         private void bAdd_Click(object sender, System.EventArgs e) {
             if (txtCustomCommand.Text.Length > 0) {
                 function.Add(txtCustomCommand.Text);
-                lstcmds.Items.Add(function);
+                lstcmds.Items.Add(txtCustomCommand.Text);
                 lstcmds.SetSelected(lstcmds.Items.Count - 1, true);
             }
         }

@@ -53,7 +53,7 @@ namespace cyraRa {
 
         /// <summary>
         /// The fallback command "GET emails" is also the entry that bRemove refuses to delete. On
-        /// any exception the result list is emptied and the count label is left unchanged.
+        /// any exception the result list is emptied and the count is set to 0.
         /// </summary>
         private void RefreshResults() {
             try {
@@ -71,6 +71,7 @@ namespace cyraRa {
                 lstResults.Items.AddRange(res);
             }
             catch {
+                lblCount.Text = "0 records retrieved";
                 lstResults.Items.Clear();
             }
         }
@@ -92,9 +93,7 @@ namespace cyraRa {
         private void bRemove_Click(object sender, System.EventArgs e) {
             if (lstcmds.SelectedItem != null) {
                 if (lstcmds.SelectedItem.ToString() != "GET emails") {
-                    function.Clear();
-                    function.Add(lstcmds.SelectedIndex.ToString());
-                    lstcmds.Items.Add(function);
+                    function.Remove(lstcmds.SelectedItem.ToString());
                     lstcmds.Items.Remove(lstcmds.SelectedItem);
                 }
             }
@@ -103,7 +102,7 @@ namespace cyraRa {
         private void bAdd_Click(object sender, System.EventArgs e) {
             if (txtCustomCommand.Text.Length > 0) {
                 function.Add(txtCustomCommand.Text);
-                lstcmds.Items.Add(function);
+                lstcmds.Items.Add(txtCustomCommand.Text);
                 lstcmds.SetSelected(lstcmds.Items.Count - 1, true);
             }
         }
@@ -114,11 +113,11 @@ namespace cyraRa {
         private void cbxCampaignStatus_SelectedIndexChanged(object sender, System.EventArgs e) {
             string sql = "GET emails";
             if (cbxCampaignStatus.SelectedIndex > 0) {
-                sql += "select=status:" + cbxCampaignStatus.SelectedItem.ToString();
+                sql += "?select=status:" + cbxCampaignStatus.SelectedItem.ToString();
             }
             txtCustomCommand.Text = sql;
             function.Add(sql);
-            lstcmds.Items.Add(function);
+            lstcmds.Items.Add(sql);
             lstcmds.SetSelected(lstcmds.Items.Count - 1, true);
         }
 

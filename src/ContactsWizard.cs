@@ -58,7 +58,7 @@ namespace cyraRa {
 
         /// <summary>
         /// Falls back to "GET contacts" with no selection. On any exception the result list is
-        /// emptied and lblCount keeps its old text.
+        /// emptied and lblCount shows 0.
         /// </summary>
         private void RefreshResults() {
             try {
@@ -76,6 +76,7 @@ namespace cyraRa {
                 lstResults.Items.AddRange(res);
             }
             catch {
+                lblCount.Text = "0 records retrieved";
                 lstResults.Items.Clear();
             }
         }
@@ -98,9 +99,7 @@ namespace cyraRa {
             if (lstcmds.SelectedItem != null) {
                 // The default "GET contacts" entry cannot be removed.
                 if (lstcmds.SelectedItem.ToString() != "GET contacts") {
-                    function.Clear();
-                    function.Add(lstcmds.SelectedIndex.ToString());
-                    lstcmds.Items.Add(function);
+                    function.Remove(lstcmds.SelectedItem.ToString());
                     lstcmds.Items.Remove(lstcmds.SelectedItem);
                 }
             }
@@ -109,7 +108,7 @@ namespace cyraRa {
         private void bAdd_Click(object sender, System.EventArgs e) {
             if (txtCustomCommand.Text.Length > 0) {
                 function.Add(txtCustomCommand.Text);
-                lstcmds.Items.Add(function);
+                lstcmds.Items.Add(txtCustomCommand.Text);
                 lstcmds.SetSelected(lstcmds.Items.Count - 1, true);
             }
         }

@@ -39,7 +39,7 @@ namespace cyraRa {
 
         /// <summary>
         /// Unlike the other wizards, the call runs before the command box is updated. If it throws,
-        /// the box keeps its earlier text and the result list is emptied.
+        /// the box keeps its earlier text, the result list is emptied and the count shows 0.
         /// </summary>
         private void RefreshResults() {
             try {
@@ -57,6 +57,7 @@ namespace cyraRa {
                 lstResults.Items.AddRange(res);
             }
             catch {
+                lblCount.Text = "0 records retrieved";
                 lstResults.Items.Clear();
             }
         }
@@ -79,9 +80,7 @@ namespace cyraRa {
             if (lstcmds.SelectedItem != null) {
                 // The entry "GET " is protected from removal.
                 if (lstcmds.SelectedItem.ToString() != "GET ") {
-                    function.Clear();
-                    function.Add(lstcmds.SelectedIndex.ToString());
-                    lstcmds.Items.Add(function);
+                    function.Remove(lstcmds.SelectedItem.ToString());
                     lstcmds.Items.Remove(lstcmds.SelectedItem);
                 }
             }
@@ -90,7 +89,7 @@ namespace cyraRa {
         private void bAdd_Click(object sender, System.EventArgs e) {
             if (txtCustomCommand.Text.Length > 0) {
                 function.Add(txtCustomCommand.Text);
-                lstcmds.Items.Add(function);
+                lstcmds.Items.Add(txtCustomCommand.Text);
                 lstcmds.SetSelected(lstcmds.Items.Count - 1, true);
             }
         }

@@ -89,6 +89,22 @@ namespace cyraRa.Tests {
         }
 
         [Fact]
+        public void TemplateCommandListAddsAndRemovesTheTypedCommand() {
+            List<string> function = new List<string> { "GET " };
+            Wizard<OtherWizard>(() => new OtherWizard(ConnectorTests.Connector(false), function).ShowDialog(), dialog => {
+                ListBox commands = Field<ListBox>(dialog, "lstcmds");
+                Field<TextBox>(dialog, "txtCustomCommand").Text = "GET lists";
+                All(dialog).OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+                Assert.Equal(new object[] { "GET ", "GET lists" }, commands.Items.Cast<object>());
+                Assert.Equal(new[] { "GET ", "GET lists" }, function);
+                All(dialog).OfType<Button>().Single(b => b.Text == "Remove").PerformClick();
+                Assert.Equal(new object[] { "GET " }, commands.Items.Cast<object>());
+                Assert.Equal(new[] { "GET " }, function);
+                dialog.Close();
+            });
+        }
+
+        [Fact]
         public void OtherWizardCancelReturnsNullAndProModeEnablesTheFirstOptions() {
             Assert.Null(Wizard<OtherBulkActivities>(() => ConnectorTests.Connector(true).RunWizardOther(new List<string>()), dialog => {
                 Assert.Equal(new[] { true, true, true }, Enabled(dialog, "radioButton1", "radioButton2", "radioButton3"));
