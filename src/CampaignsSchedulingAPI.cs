@@ -125,6 +125,10 @@ namespace cyraRa
             radioButton2.Enabled = enabled;
             radioButton4.Enabled = enabled;
             radioButton5.Enabled = enabled;
+            // The constructor loaded the settings while these modes were still disabled, so a
+            // stored pro mode is loaded once they are enabled.
+            if (enabled)
+                LoadFunctionSettings(null);
         }
         /// <summary>
         /// Change the tab page for the control
@@ -270,7 +274,7 @@ namespace cyraRa
             else if (radioButton2.Enabled == true && mode == "CampaignSchedules")
             {
                 radioButton2.Checked = true;
-                loadtext("CampaignId", textBox2);
+                loadtext("CampaignScheduleAccessToken", textBox2);
                 loaddate("CampaignScheduleDate", dateTimePicker1);
 
             }
@@ -317,9 +321,10 @@ namespace cyraRa
             // changes any field.
             CampaignPicker tmp = new CampaignPicker(_aeConnector);
             tmp.ShowDialog();
+            string value = tmp.SelectedId();
+            tmp.Dispose();
             if (tmp.DialogResult == DialogResult.OK)
             {
-                string value = tmp.SelectedId();
                 // When a text box triggers the picker, an empty selection leaves its text
                 // unchanged.
                 if (!string.IsNullOrEmpty(value) && sender.GetType() == typeof(TextBox))

@@ -542,7 +542,8 @@ namespace cyraRa
         {
             // The current sheet gets a fixed entry instead of its key. Other sheets get a prefix
             // followed by the sheet key.
-            comboBox1.Items.Clear();
+            comboBox3.Items.Clear();
+            comboBox4.Items.Clear();
             foreach (string key in ((cyraRa)_aeConnector)._aesheets.Keys)
             {
                 if (key.Equals(cyraRa.CURRENT_SHEET))
@@ -564,8 +565,10 @@ namespace cyraRa
         {
             ContactIdPicker selForm;
             selForm = new ContactIdPicker((cyraRa)_aeConnector);
-            if (selForm.ShowDialog() != DialogResult.OK) return;
+            DialogResult picked = selForm.ShowDialog();
             string selRef = selForm.SelectedId();
+            selForm.Dispose();
+            if (picked != DialogResult.OK) return;
             // A TextBox sender takes the id only when it is non-empty.
             if (!String.IsNullOrEmpty(selRef) && sender.GetType() == typeof(TextBox))
             {

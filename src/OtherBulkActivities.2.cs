@@ -193,10 +193,11 @@ namespace cyraRa
       frm = new ListIdPicker(this._aeConnector);
 
       frm.ShowDialog();
+      t = (string)frm.GetList();
+      frm.Dispose();
       if (frm.DialogResult != DialogResult.OK)
         return;
       // A cancelled picker returns above and changes nothing.
-      t = (string)frm.GetList();
       // A TextBox sender is filled only with a non-empty result.
       if (!string.IsNullOrEmpty(t) && sender.GetType() == typeof(TextBox))
       {

@@ -187,11 +187,12 @@ namespace cyraRa
         //===
         private string getCellReference( string p )
         {
-            // check if cell reference "{XY}"
-            if( p.StartsWith("{") && p.EndsWith("}") )
+            // check if cell reference "[XY]"
+            if( p.StartsWith("[") && p.EndsWith("]") )
             {
-                // The braces are kept, so "{B2}" comes back as "{B2}". A lone "{" both starts and
-                // ends with a brace, and Substring(1,-1) throws on it.
+                // Brackets shown in the text box are stored as braces, so "[B2]" comes back as
+                // "{B2}". A lone "[" both starts and ends with a bracket, and Substring(1,-1)
+                // throws on it.
                 return "{" + p.Substring(1,(p.Length-2))+ "}";
             }
             else

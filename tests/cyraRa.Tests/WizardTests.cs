@@ -73,6 +73,8 @@ namespace cyraRa.Tests {
             Assert.Null(Wizard<ContactsAPI>(() => connector.RunWizardContacts(new List<string>()), dialog => {
                 Assert.Equal(new[] { false, false, false, true, true }, Enabled(dialog, "radioButton2", "radioButton4", "radioButton5", "radioButton1", "radioButton3"));
                 Assert.Equal(1, Field<ComboBox>(dialog, "comboBox3").Items.Count);
+                dialog.PopulateCombobox();
+                Assert.Equal(new[] { 1, 4 }, new[] { "comboBox3", "comboBox1" }.Select(c => Field<ComboBox>(dialog, c).Items.Count));
                 Cancel(dialog);
             }));
         }
@@ -84,6 +86,16 @@ namespace cyraRa.Tests {
                 Assert.Equal(new[] { true, true, true }, Enabled(dialog, "radioButton2", "radioButton4", "radioButton5"));
                 Assert.True(Field<RadioButton>(dialog, "radioButton3").Checked);
                 Assert.Equal("4711", Field<TextBox>(dialog, "textBox3").Text);
+                Cancel(dialog);
+            }));
+        }
+
+        [Fact]
+        public void CampaignsWizardReloadsAStoredProOperation() {
+            cyraRa connector = ConnectorTests.Connector(true, "Operation", "CampaignSchedules", "CampaignScheduleAccessToken", "tok");
+            Assert.Null(Wizard<CampaignsSchedulingAPI>(() => connector.RunWizardCampaigns(new List<string>()), dialog => {
+                Assert.True(Field<RadioButton>(dialog, "radioButton2").Checked);
+                Assert.Equal("tok", Field<TextBox>(dialog, "textBox2").Text);
                 Cancel(dialog);
             }));
         }
