@@ -71,11 +71,9 @@ namespace cyraRa.Tests {
         [Fact]
         public void ConfigValuesSurviveTheCipherRoundTrip() {
             cyraRa connector = new cyraRa();
-            MethodInfo encrypt = typeof(cyraRa).GetMethod("AES_encrypt", BindingFlags.NonPublic | BindingFlags.Instance);
-            MethodInfo decrypt = typeof(cyraRa).GetMethod("AES_decrypt", BindingFlags.NonPublic | BindingFlags.Instance);
-            string stored = (string)encrypt.Invoke(connector, new object[] { "token-é-123" });
+            string stored = (string)Call(connector, "AES_encrypt", "token-é-123");
             Assert.NotEqual("token-é-123", stored);
-            Assert.Equal("token-é-123", decrypt.Invoke(connector, new object[] { stored }));
+            Assert.Equal("token-é-123", Call(connector, "AES_decrypt", stored));
         }
     }
 }
