@@ -259,7 +259,7 @@ namespace cyraRa
 
             // No request is sent when the function name matches no allowed prefix, and an empty
             // table is returned.
-            if (IsEmptyString(HTTPRequest))
+            if (string.IsNullOrEmpty(HTTPRequest))
                 return new aeTable();
 
             aeTable tbl = new aeTable();
@@ -291,12 +291,12 @@ namespace cyraRa
                         if (elapsed < delay)
                         {
                             delay -= elapsed;
-                            Pause(delay);
+                            System.Threading.Thread.Sleep(delay);
                         }
                         // The time is stamped after the pause and before the send, so the spacing
                         // counts from the start of each request, not its end.
                         _lastQuery = DateTime.Now;
-                        string responseText = (string)SendJsonRequest(HTTPRequest, request, hdrsdict, body);
+                        string responseText = SendJsonRequest(HTTPRequest, request, hdrsdict, body);
 
                         // Retry once
                         if (responseText.StartsWith(StartupGuard.LoadEncryptedString(60536)))
@@ -309,17 +309,17 @@ namespace cyraRa
                             if (retryElapsed < retryDelay)
                             {
                                 retryDelay -= retryElapsed;
-                                Pause(retryDelay);
+                                System.Threading.Thread.Sleep(retryDelay);
                             }
                             _lastQuery = DateTime.Now;
-                            responseText = (string)SendJsonRequest(HTTPRequest, request, hdrsdict, body);
+                            responseText = SendJsonRequest(HTTPRequest, request, hdrsdict, body);
                         }
 
                         // Closing the progress form before returning keeps it from being left open
                         // after an error response.
                         if (responseText.StartsWith(StartupGuard.LoadEncryptedString(60596)))
                         {
-                            CloseForm(qstatus);
+                            qstatus.Close();
                             return getErrorInTable(responseText);
                         }
 
@@ -328,10 +328,10 @@ namespace cyraRa
                         // The first result that gives rows creates the table with the header flag
                         // set. Later results are appended to it. If a response gives no rows, the
                         // next one still starts the table.
-                        if (GetRowCount(tbl) == 0)
+                        if (tbl.rowCount() == 0)
                             tbl = new aeTable(data, true);
                         else
-                            tbl = (aeTable)AppendRows(tbl, data);
+                            tbl = tbl.appendFromArray(data);
 
                         // The request is cleared before the next-page check, so the while loop
                         // ends unless that block sets a new request. Moving this line below that
@@ -340,22 +340,22 @@ namespace cyraRa
 
                         // The first row of each decoded array is not counted as a record. A 26-row
                         // array adds 25. A null or empty result adds nothing.
-                        if (data != null && GetArrayLength(data, 0) > 0)
-                            recordCount += GetArrayLength(data, 0) - 1;
+                        if (data != null && data.GetLength(0) > 0)
+                            recordCount += data.GetLength(0) - 1;
 
                         // Follow the next page
                         if (maxRecords > 0 && recordCount < maxRecords && responseText.Contains(StartupGuard.LoadEncryptedString(60602)))
                         {
-                            SetQueryTitle(qstatus, StartupGuard.LoadEncryptedString(60628) + i.ToString() + StartupGuard.LoadEncryptedString(60644) + urls.Count.ToString());
-                            SetQueryCount(qstatus, GetRowCount(tbl).ToString() + StartupGuard.LoadEncryptedString(60656));
+                            qstatus.lblCount.Text = StartupGuard.LoadEncryptedString(60628) + i.ToString() + StartupGuard.LoadEncryptedString(60644) + urls.Count.ToString();
+                            qstatus.lblStatus.Text = tbl.rowCount().ToString() + StartupGuard.LoadEncryptedString(60656);
                             if (!qstatus.showing)
-                                ShowControl(qstatus);
+                                qstatus.Show();
                             // Pending window events are processed first so a Cancel click on the
                             // progress form is seen by the check below.
-                            ProcessEvents();
-                            if (GetDialogResult(qstatus) == DialogResult.Cancel)
+                            Application.DoEvents();
+                            if (qstatus.DialogResult == DialogResult.Cancel)
                             {
-                                CloseForm(qstatus);
+                                qstatus.Close();
                                 return getErrorInTable(StartupGuard.LoadEncryptedString(60698));
                             }
 
@@ -379,14 +379,14 @@ namespace cyraRa
                     // can also be cancelled there.
                     if (urls.Count > 1)
                     {
-                        SetQueryTitle(qstatus, StartupGuard.LoadEncryptedString(60836) + i.ToString() + StartupGuard.LoadEncryptedString(60852) + urls.Count.ToString());
-                        SetQueryCount(qstatus, GetRowCount(tbl).ToString() + StartupGuard.LoadEncryptedString(60864));
+                        qstatus.lblCount.Text = StartupGuard.LoadEncryptedString(60836) + i.ToString() + StartupGuard.LoadEncryptedString(60852) + urls.Count.ToString();
+                        qstatus.lblStatus.Text = tbl.rowCount().ToString() + StartupGuard.LoadEncryptedString(60864);
                         if (!qstatus.showing)
-                            ShowControl(qstatus);
-                        ProcessEvents();
-                        if (GetDialogResult(qstatus) == DialogResult.Cancel)
+                            qstatus.Show();
+                        Application.DoEvents();
+                        if (qstatus.DialogResult == DialogResult.Cancel)
                         {
-                            CloseForm(qstatus);
+                            qstatus.Close();
                             return getErrorInTable(StartupGuard.LoadEncryptedString(60906));
                         }
                     }
@@ -396,14 +396,14 @@ namespace cyraRa
             {
                 // Any exception inside the loop closes the progress form and comes back as an
                 // error table. Exceptions raised before the try block are not caught here.
-                CloseForm(qstatus);
-                return getErrorInTable(StartupGuard.LoadEncryptedString(60930) + GetExceptionMessage(err));
+                qstatus.Close();
+                return getErrorInTable(StartupGuard.LoadEncryptedString(60930) + err.Message);
             }
 
-            CloseForm(qstatus);
+            qstatus.Close();
             // On success the table is returned as an object array. Error paths return the error
             // table instead, so callers get different shapes from this one method.
-            return (object[])GetTableObjects(tbl);
+            return tbl.objects();
         }
     }
 }

@@ -285,7 +285,7 @@ namespace cyraRa
                                     System.Threading.Thread.Sleep(remain);
                                 }
                                 _lastQuery = DateTime.Now;
-                                string body = (string)SendJsonRequest(method, targetStr, bodyList, rBody);
+                                string body = SendJsonRequest(method, targetStr, bodyList, rBody);
 
                                 // A response with this prefix is sent once more after the same
                                 // spacing. A second such response is not resent again.
@@ -299,7 +299,7 @@ namespace cyraRa
                                         System.Threading.Thread.Sleep(remain2);
                                     }
                                     _lastQuery = DateTime.Now;
-                                    body = (string)SendJsonRequest(method, targetStr, bodyList, rBody);
+                                    body = SendJsonRequest(method, targetStr, bodyList, rBody);
                                 }
 
                                 // Cleared so the while loop ends unless a next-page URL is built
@@ -327,13 +327,13 @@ namespace cyraRa
 
                                 // The first page builds the table with the true flag. Later pages
                                 // are appended to it.
-                                if (GetRowCount(result) == 0)
+                                if (result.rowCount() == 0)
                                 {
                                     result = new aeTable(js2, true);
                                 }
                                 else
                                 {
-                                    result = (aeTable)AppendRows(result, js2);
+                                    result = result.appendFromArray(js2);
                                 }
 
                                 if (js2 != null && js2.GetLength(0) > 0)
@@ -348,8 +348,8 @@ namespace cyraRa
                                 // marker. With result_limit 0, only the first page is read.
                                 if (result_limit > 0 && v < result_limit && body.Contains(StartupGuard.LoadEncryptedString(64374)))
                                 {
-                                    SetQueryTitle(myForm, StartupGuard.LoadEncryptedString(64400) + _skip.ToString() + StartupGuard.LoadEncryptedString(64416) + targetStrList.Count.ToString());
-                                    SetQueryCount(myForm, GetRowCount(result).ToString() + StartupGuard.LoadEncryptedString(64428));
+                                    myForm.lblCount.Text = StartupGuard.LoadEncryptedString(64400) + _skip.ToString() + StartupGuard.LoadEncryptedString(64416) + targetStrList.Count.ToString();
+                                    myForm.lblStatus.Text = result.rowCount().ToString() + StartupGuard.LoadEncryptedString(64428);
                                     // DoEvents lets the window handle the Cancel click, since this
                                     // loop runs on the UI thread.
                                     if (!myForm.showing) { myForm.Show(); }
@@ -380,8 +380,8 @@ namespace cyraRa
                             // targets. _skip is zero-based, so the first target shows as 0.
                             if (targetStrList.Count > 1)
                             {
-                                SetQueryTitle(myForm, StartupGuard.LoadEncryptedString(64608) + _skip.ToString() + StartupGuard.LoadEncryptedString(64624) + targetStrList.Count.ToString());
-                                SetQueryCount(myForm, GetRowCount(result).ToString() + StartupGuard.LoadEncryptedString(64636));
+                                myForm.lblCount.Text = StartupGuard.LoadEncryptedString(64608) + _skip.ToString() + StartupGuard.LoadEncryptedString(64624) + targetStrList.Count.ToString();
+                                myForm.lblStatus.Text = result.rowCount().ToString() + StartupGuard.LoadEncryptedString(64636);
                                 if (!myForm.showing) { myForm.Show(); }
                                 Application.DoEvents();
                                 if (myForm.DialogResult == DialogResult.Cancel)
@@ -400,7 +400,7 @@ namespace cyraRa
                         return getErrorInTable(StartupGuard.LoadEncryptedString(64702) + ex.Message);
                     }
                     myForm.Close();
-                    return GetTableObjects(result);
+                    return result.objects();
                 }
                 else { return new aeTable(); }
             }

@@ -52,12 +52,12 @@ namespace cyraRa {
                 // set up headers
                 NameValueCollection headers = new NameValueCollection();
 
-                AddNameValue(headers, StartupGuard.LoadEncryptedString(64864), ConcatTwoStrings(StartupGuard.LoadEncryptedString(64894), access_token)); // set authorization header
+                headers.Add(StartupGuard.LoadEncryptedString(64864), StartupGuard.LoadEncryptedString(64894) + access_token); // set authorization header
 
                 List<StringBuilder> alurl = new List<StringBuilder>(); // list of url's
                 // set up url before query strings
                 StringBuilder url = new StringBuilder();
-                AppendText(url, api_endpoint); // API base URL
+                url.Append(api_endpoint); // API base URL
 
                 // maximum number of records to page through, from run settings, if available
                 int record_limit = 0;
@@ -71,88 +71,88 @@ namespace cyraRa {
 
                 string bodyContentType = null;
 
-                if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(64940))) {
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(64972)), final_api_endpoint);
+                if (function_name == StartupGuard.LoadEncryptedString(64940)) {
+                    url.Append(StartupGuard.LoadEncryptedString(64972)).Append(final_api_endpoint);
                     urlQueryAppendVar(url, StartupGuard.LoadEncryptedString(65014));
                     urlQueryAppendVar(url, StartupGuard.LoadEncryptedString(65030));
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(65042))) {
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(65106)), final_api_endpoint);
-                    AppendText(bodyJson, StartupGuard.LoadEncryptedString(65178));
-                    AppendText(AppendText(AppendText(bodyJson, StartupGuard.LoadEncryptedString(65184)), StartupGuard.LoadEncryptedString(65190)), StartupGuard.LoadEncryptedString(65212));
-                    AppendText(bodyJson, StartupGuard.LoadEncryptedString(65218));
-                    AppendText(AppendText(AppendText(bodyJson, StartupGuard.LoadEncryptedString(65224)), StartupGuard.LoadEncryptedString(65230)), StartupGuard.LoadEncryptedString(65240));
+                else if (function_name == StartupGuard.LoadEncryptedString(65042)) {
+                    url.Append(StartupGuard.LoadEncryptedString(65106)).Append(final_api_endpoint);
+                    bodyJson.Append(StartupGuard.LoadEncryptedString(65178));
+                    bodyJson.Append(StartupGuard.LoadEncryptedString(65184)).Append(StartupGuard.LoadEncryptedString(65190)).Append(StartupGuard.LoadEncryptedString(65212));
+                    bodyJson.Append(StartupGuard.LoadEncryptedString(65218));
+                    bodyJson.Append(StartupGuard.LoadEncryptedString(65224)).Append(StartupGuard.LoadEncryptedString(65230)).Append(StartupGuard.LoadEncryptedString(65240));
                     bodyJson = this.jsonString(bodyJson, StartupGuard.LoadEncryptedString(65246));
                     bodyJson = this.jsonBoolean(bodyJson, StartupGuard.LoadEncryptedString(65264));
                     bodyJson = this.jsonBoolean(bodyJson, StartupGuard.LoadEncryptedString(65302));
                     bodyJson = this.jsonArrayListString(bodyJson, StartupGuard.LoadEncryptedString(65336));
                     bodyJson = this.jsonArrayListString(bodyJson, StartupGuard.LoadEncryptedString(65350));
-                    AppendText(bodyJson, StartupGuard.LoadEncryptedString(65378));
+                    bodyJson.Append(StartupGuard.LoadEncryptedString(65378));
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(65384))) {
-                    AppendText(url, StartupGuard.LoadEncryptedString(65440));
+                else if (function_name == StartupGuard.LoadEncryptedString(65384)) {
+                    url.Append(StartupGuard.LoadEncryptedString(65440));
                     urlAppendVar(url, StartupGuard.LoadEncryptedString(65490));
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(65514)), final_api_endpoint);
+                    url.Append(StartupGuard.LoadEncryptedString(65514)).Append(final_api_endpoint);
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(65544))) {
-                    AppendText(url, StartupGuard.LoadEncryptedString(65580));
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(65608)), final_api_endpoint);
+                else if (function_name == StartupGuard.LoadEncryptedString(65544)) {
+                    url.Append(StartupGuard.LoadEncryptedString(65580));
+                    url.Append(StartupGuard.LoadEncryptedString(65608)).Append(final_api_endpoint);
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(65630))) {
-                    AppendText(url, StartupGuard.LoadEncryptedString(65672));
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(65706)), final_api_endpoint);
+                else if (function_name == StartupGuard.LoadEncryptedString(65630)) {
+                    url.Append(StartupGuard.LoadEncryptedString(65672));
+                    url.Append(StartupGuard.LoadEncryptedString(65706)).Append(final_api_endpoint);
                     urlQueryAppendVar(url, StartupGuard.LoadEncryptedString(65728));
                     urlQueryAppendVar(url, StartupGuard.LoadEncryptedString(65742));
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(65760))) {
-                    AppendText(url, StartupGuard.LoadEncryptedString(65804));
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(65838)), final_api_endpoint);
+                else if (function_name == StartupGuard.LoadEncryptedString(65760)) {
+                    url.Append(StartupGuard.LoadEncryptedString(65804));
+                    url.Append(StartupGuard.LoadEncryptedString(65838)).Append(final_api_endpoint);
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(65860))) {
-                    AppendText(url, StartupGuard.LoadEncryptedString(65920));
+                else if (function_name == StartupGuard.LoadEncryptedString(65860)) {
+                    url.Append(StartupGuard.LoadEncryptedString(65920));
                     urlAppendVar(url, StartupGuard.LoadEncryptedString(65956));
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(65976)), final_api_endpoint);
+                    url.Append(StartupGuard.LoadEncryptedString(65976)).Append(final_api_endpoint);
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(65998))) {
-                    AppendText(url, StartupGuard.LoadEncryptedString(66058));
+                else if (function_name == StartupGuard.LoadEncryptedString(65998)) {
+                    url.Append(StartupGuard.LoadEncryptedString(66058));
                     urlAppendVar(url, StartupGuard.LoadEncryptedString(66094));
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(66114)), final_api_endpoint);
+                    url.Append(StartupGuard.LoadEncryptedString(66114)).Append(final_api_endpoint);
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(66136))) {
-                    AppendText(url, StartupGuard.LoadEncryptedString(66202));
+                else if (function_name == StartupGuard.LoadEncryptedString(66136)) {
+                    url.Append(StartupGuard.LoadEncryptedString(66202));
                     urlAppendVar(url, StartupGuard.LoadEncryptedString(66238));
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(66258)), final_api_endpoint);
+                    url.Append(StartupGuard.LoadEncryptedString(66258)).Append(final_api_endpoint);
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(66280))) {
-                    AppendText(url, StartupGuard.LoadEncryptedString(66346));
+                else if (function_name == StartupGuard.LoadEncryptedString(66280)) {
+                    url.Append(StartupGuard.LoadEncryptedString(66346));
                     urlQueryAppendVar(url, StartupGuard.LoadEncryptedString(66404));
                     urlQueryAppendVar(url, StartupGuard.LoadEncryptedString(66418));
                     urlQueryAppendVar(url, StartupGuard.LoadEncryptedString(66436));
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(66448)), final_api_endpoint);
+                    url.Append(StartupGuard.LoadEncryptedString(66448)).Append(final_api_endpoint);
                     bodyContentType = "";
                     alurl.Add(url);
                 }
-                else if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(66470))) {
-                    AppendText(url, StartupGuard.LoadEncryptedString(66542));
-                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(66600)), final_api_endpoint);
+                else if (function_name == StartupGuard.LoadEncryptedString(66470)) {
+                    url.Append(StartupGuard.LoadEncryptedString(66542));
+                    url.Append(StartupGuard.LoadEncryptedString(66600)).Append(final_api_endpoint);
                     bodyContentType = "";
                     alurl.Add(url);
                 }
@@ -160,32 +160,30 @@ namespace cyraRa {
                 String http_method = null;
                 String api_url = null;
 
-                Object oSend;
-
                 int i;
 
                 // asynchronous job: submit, poll its status, then download the result
-                if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(66622))) {
+                if (function_name == StartupGuard.LoadEncryptedString(66622)) {
                     http_method = StartupGuard.LoadEncryptedString(66686);
                     aeTable dtList = new aeTable();
                     QueryStatus queryStatus = new QueryStatus();
 
                     try {
-                        for (i = 0; i < GetBuilderListCount(alurl); i++) {
+                        for (i = 0; i < alurl.Count; i++) {
                             url = alurl[i];
                             // Empty url entries are skipped rather than sent.
-                            if (GetBuilderLength(url) <= 0) continue;
+                            if (url.Length <= 0) continue;
 
-                            SetQueryTitle(queryStatus, StartupGuard.LoadEncryptedString(66750));
-                            SetQueryCount(queryStatus, "");
+                            queryStatus.lblCount.Text = StartupGuard.LoadEncryptedString(66750);
+                            queryStatus.lblStatus.Text = "";
                             if (!queryStatus.showing) {
-                                ShowControl(queryStatus);
+                                queryStatus.Show();
                             }
-                            ProcessEvents();
-                            // ProcessEvents lets a click on the dialog's Cancel button register
+                            Application.DoEvents();
+                            // DoEvents lets a click on the dialog's Cancel button register
                             // before the result is checked.
-                            if (GetDialogResult(queryStatus) == System.Windows.Forms.DialogResult.Cancel) {
-                                CloseForm(queryStatus);
+                            if (queryStatus.DialogResult == System.Windows.Forms.DialogResult.Cancel) {
+                                queryStatus.Close();
                                 return getErrorInTable(StartupGuard.LoadEncryptedString(66786));
                             }
 
@@ -194,34 +192,34 @@ namespace cyraRa {
                             // Requests are spaced at least 255 ms apart, measured from _lastQuery,
                             // which is a field and so also spaces requests across calls. For
                             // example, after 100 ms this pauses for the remaining 155 ms.
-                            int elapsedMs = (int)GetTimeSpan(GetNow(), _lastQuery).TotalMilliseconds;
+                            int elapsedMs = (int)(DateTime.Now - _lastQuery).TotalMilliseconds;
                             if (elapsedMs < waitMs) {
                                 waitMs -= elapsedMs;
-                                Pause(waitMs);
+                                System.Threading.Thread.Sleep(waitMs);
                             }
                             // The stamp is taken before the request is sent, so the spacing counts
                             // from request start.
-                            _lastQuery = GetNow();
+                            _lastQuery = DateTime.Now;
 
                             // request
-                            api_url = (string)SendJsonRequest(http_method, url, headers, bodyJson);
+                            api_url = SendJsonRequest(http_method, url, headers, bodyJson);
                             // An error response is returned as its own text. Any other response
                             // that lacks the expected prefix gets a generic error, since no job id
                             // can be read from it.
-                            if (StartsWithText(api_url, StartupGuard.LoadEncryptedString(66810))) {
-                                CloseForm(queryStatus);
+                            if (api_url.StartsWith(StartupGuard.LoadEncryptedString(66810))) {
+                                queryStatus.Close();
                                 return getErrorInTable(api_url);
                             }
-                            if (!StartsWithText(api_url, StartupGuard.LoadEncryptedString(66816))) {
-                                CloseForm(queryStatus);
+                            if (!api_url.StartsWith(StartupGuard.LoadEncryptedString(66816))) {
+                                queryStatus.Close();
                                 return getErrorInTable(StartupGuard.LoadEncryptedString(66840));
                             }
 
                             // The job id is read from the eighth character of the submit response
                             // up to the first marker after it. This depends on the response having
                             // passed the prefix check just above.
-                            string job_id = (string)SubstringFrom(api_url, 7);
-                            job_id = (string)SubstringRange(job_id, 0, IndexOfText(job_id, StartupGuard.LoadEncryptedString(66834)));
+                            string job_id = api_url.Substring(7);
+                            job_id = job_id.Substring(0, job_id.IndexOf(StartupGuard.LoadEncryptedString(66834)));
 
                             int attempt = 0;
                             int maxAttempts = 60;
@@ -232,62 +230,62 @@ namespace cyraRa {
                             // minutes. If the finished status is never seen, the job is reported as
                             // an error.
                             while (attempt < maxAttempts) {
-                                StringBuilder statusUrl = new StringBuilder((string)ConcatTwoStrings(StartupGuard.LoadEncryptedString(66880), job_id));
-                                AppendText(AppendText(statusUrl, StartupGuard.LoadEncryptedString(66976)), final_api_endpoint);
+                                StringBuilder statusUrl = new StringBuilder(StartupGuard.LoadEncryptedString(66880) + job_id);
+                                statusUrl.Append(StartupGuard.LoadEncryptedString(66976)).Append(final_api_endpoint);
 
                                 // The poll delay counts from the last request, so time already
                                 // spent since then shortens the wait. The first poll also waits
                                 // here after the submit.
                                 int delayMs = pollWaitMs;
-                                int sinceMs = (int)GetTimeSpan(GetNow(), _lastQuery).TotalMilliseconds;
+                                int sinceMs = (int)(DateTime.Now - _lastQuery).TotalMilliseconds;
                                 if (sinceMs < delayMs) {
                                     delayMs -= sinceMs;
-                                    Pause(delayMs);
+                                    System.Threading.Thread.Sleep(delayMs);
                                 }
 
                                 if (job_status != null) {
-                                    SetQueryTitle(queryStatus, job_status);
+                                    queryStatus.lblCount.Text = job_status;
                                 }
                                 else {
-                                    SetQueryTitle(queryStatus, StartupGuard.LoadEncryptedString(66998));
+                                    queryStatus.lblCount.Text = StartupGuard.LoadEncryptedString(66998);
                                 }
                                 // Seconds left in the polling budget, using integer arithmetic.
                                 // For example, attempt 0 gives (60 - 0) * 5000 / 1000 = 300, and
                                 // attempt 12 gives 240.
-                                SetQueryCount(queryStatus, ConcatThreeStrings(StartupGuard.LoadEncryptedString(67032), ((maxAttempts - attempt) * pollWaitMs / 1000).ToString(), StartupGuard.LoadEncryptedString(67068)));
+                                queryStatus.lblStatus.Text = StartupGuard.LoadEncryptedString(67032) + ((maxAttempts - attempt) * pollWaitMs / 1000).ToString() + StartupGuard.LoadEncryptedString(67068);
                                 if (!queryStatus.showing) {
-                                    ShowControl(queryStatus);
+                                    queryStatus.Show();
                                 }
-                                ProcessEvents();
-                                if (GetDialogResult(queryStatus) == System.Windows.Forms.DialogResult.Cancel) {
-                                    CloseForm(queryStatus);
+                                Application.DoEvents();
+                                if (queryStatus.DialogResult == System.Windows.Forms.DialogResult.Cancel) {
+                                    queryStatus.Close();
                                     return getErrorInTable(StartupGuard.LoadEncryptedString(67094));
                                 }
 
                                 // The stamp is taken before the status request, so the next poll's
                                 // 5 seconds are measured from when this request started.
-                                _lastQuery = GetNow();
-                                api_url = (string)SendJsonRequest(StartupGuard.LoadEncryptedString(67118), statusUrl, headers, null);
+                                _lastQuery = DateTime.Now;
+                                api_url = SendJsonRequest(StartupGuard.LoadEncryptedString(67118), statusUrl, headers, null);
 
-                                if (ContainsText(api_url, StartupGuard.LoadEncryptedString(67128))) {
+                                if (api_url.Contains(StartupGuard.LoadEncryptedString(67128))) {
                                     // The status is read from a window of up to 15 characters that
                                     // starts 10 characters after the marker, shorter where the
                                     // response ends first. If the terminator falls inside that
                                     // window, the status is cut there.
-                                    int statusStart = IndexOfText(api_url, StartupGuard.LoadEncryptedString(67152)) + 10;
-                                    job_status = (string)SubstringRange(api_url, statusStart, Math.Min(15, api_url.Length - statusStart));
-                                    if (ContainsText(job_status, StartupGuard.LoadEncryptedString(67176))) {
-                                        job_status = (string)SubstringRange(job_status, 0, IndexOfText(job_status, StartupGuard.LoadEncryptedString(67182)));
+                                    int statusStart = api_url.IndexOf(StartupGuard.LoadEncryptedString(67152)) + 10;
+                                    job_status = api_url.Substring(statusStart, Math.Min(15, api_url.Length - statusStart));
+                                    if (job_status.Contains(StartupGuard.LoadEncryptedString(67176))) {
+                                        job_status = job_status.Substring(0, job_status.IndexOf(StartupGuard.LoadEncryptedString(67182)));
                                     }
                                 }
 
                                 // Status comparisons ignore case. On completion the result is
                                 // downloaded as CSV, and the break leaves only the poll loop, so
                                 // any further urls are still submitted.
-                                if (EqualsWithComparison(job_status, StartupGuard.LoadEncryptedString(67188), StringComparison.OrdinalIgnoreCase)) {
+                                if (string.Equals(job_status, StartupGuard.LoadEncryptedString(67188), StringComparison.OrdinalIgnoreCase)) {
                                     // push the finished job's result into the table
-                                    StringBuilder resultUrl = new StringBuilder((string)ConcatThreeStrings(StartupGuard.LoadEncryptedString(67268), job_id, StartupGuard.LoadEncryptedString(67388)));
-                                    AppendText(AppendText(resultUrl, StartupGuard.LoadEncryptedString(67400)), final_api_endpoint);
+                                    StringBuilder resultUrl = new StringBuilder(StartupGuard.LoadEncryptedString(67268) + job_id + StartupGuard.LoadEncryptedString(67388));
+                                    resultUrl.Append(StartupGuard.LoadEncryptedString(67400)).Append(final_api_endpoint);
                                     List<List<string>> rows = aeWebRequest.SendCSVWebRequest(resultUrl.ToString(), headers);
                                     dtList.populateColumnsFromCsvList(rows, true, StartupGuard.LoadEncryptedString(67422), null, StartupGuard.LoadEncryptedString(67444), StartupGuard.LoadEncryptedString(67450));
                                     break;
@@ -295,55 +293,54 @@ namespace cyraRa {
 
                                 // This status ends the job as failed; any status that is neither
                                 // this nor finished keeps polling.
-                                if (EqualsWithComparison(job_status, StartupGuard.LoadEncryptedString(67208), StringComparison.OrdinalIgnoreCase)) {
-                                    CloseForm(queryStatus);
+                                if (string.Equals(job_status, StartupGuard.LoadEncryptedString(67208), StringComparison.OrdinalIgnoreCase)) {
+                                    queryStatus.Close();
                                     return getErrorInTable(StartupGuard.LoadEncryptedString(67222));
                                 }
 
-                                if (StartsWithText(api_url, StartupGuard.LoadEncryptedString(67252))) {
-                                    CloseForm(queryStatus);
+                                if (api_url.StartsWith(StartupGuard.LoadEncryptedString(67252))) {
+                                    queryStatus.Close();
                                     return getErrorInTable(api_url);
                                 }
 
                                 attempt++;
                             }
                             if (attempt == maxAttempts) {
-                                CloseForm(queryStatus);
+                                queryStatus.Close();
                                 return getErrorInTable("The job did not finish in time.");
                             }
                         }
                     }
                     catch (Exception ex) {
-                        CloseForm(queryStatus);
+                        queryStatus.Close();
                         // Any exception inside the job flow closes the dialog and is reported as
                         // an error table.
-                        return getErrorInTable((string)ConcatTwoStrings(StartupGuard.LoadEncryptedString(67456), GetExceptionMessage(ex)));
+                        return getErrorInTable(StartupGuard.LoadEncryptedString(67456) + ex.Message);
                     }
 
-                    CloseForm(queryStatus);
+                    queryStatus.Close();
 
-                    oSend = this.GetTableObjects(dtList);
-                    return oSend;
+                    return dtList.objects();
                 }
 
                 // CSV download of each url
-                if (AreStringsEqual(function_name, StartupGuard.LoadEncryptedString(67474))) {
+                if (function_name == StartupGuard.LoadEncryptedString(67474)) {
                     aeTable dtList = new aeTable();
                     QueryStatus queryStatus = new QueryStatus();
 
                     try {
-                        for (i = 0; i < GetBuilderListCount(alurl); i++) {
+                        for (i = 0; i < alurl.Count; i++) {
                             url = alurl[i];
-                            if (GetBuilderLength(url) <= 0) continue;
+                            if (url.Length <= 0) continue;
 
                             // respect rate limit
                             int waitMs = 255;
-                            int elapsedMs = (int)GetTimeSpan(GetNow(), _lastQuery).TotalMilliseconds;
+                            int elapsedMs = (int)(DateTime.Now - _lastQuery).TotalMilliseconds;
                             if (elapsedMs < waitMs) {
                                 waitMs -= elapsedMs;
-                                Pause(waitMs);
+                                System.Threading.Thread.Sleep(waitMs);
                             }
-                            _lastQuery = GetNow();
+                            _lastQuery = DateTime.Now;
 
                             // push it into a table
                             List<List<string>> rows = aeWebRequest.SendCSVWebRequest(url.ToString(), headers);
@@ -351,32 +348,31 @@ namespace cyraRa {
                         }
                     }
                     catch (Exception ex) {
-                        CloseForm(queryStatus);
-                        return getErrorInTable((string)ConcatTwoStrings(StartupGuard.LoadEncryptedString(67626), GetExceptionMessage(ex)));
+                        queryStatus.Close();
+                        return getErrorInTable(StartupGuard.LoadEncryptedString(67626) + ex.Message);
                     }
 
-                    CloseForm(queryStatus);
+                    queryStatus.Close();
 
-                    oSend = this.GetTableObjects(dtList);
-                    return oSend;
+                    return dtList.objects();
                 }
 
                 // pick the request method from the function name
-                if (StartsWithText(function_name, StartupGuard.LoadEncryptedString(67644))) {
+                if (function_name.StartsWith(StartupGuard.LoadEncryptedString(67644))) {
                     http_method = StartupGuard.LoadEncryptedString(67654);
                 }
-                else if (post_enabled && StartsWithText(function_name, StartupGuard.LoadEncryptedString(67664))) {
+                else if (post_enabled && function_name.StartsWith(StartupGuard.LoadEncryptedString(67664))) {
                     http_method = StartupGuard.LoadEncryptedString(67676);
                 }
-                else if (put_enabled && StartsWithText(function_name, StartupGuard.LoadEncryptedString(67688))) {
+                else if (put_enabled && function_name.StartsWith(StartupGuard.LoadEncryptedString(67688))) {
                     http_method = StartupGuard.LoadEncryptedString(67698);
                 }
-                else if (delete_enabled && StartsWithText(function_name, StartupGuard.LoadEncryptedString(67708))) {
+                else if (delete_enabled && function_name.StartsWith(StartupGuard.LoadEncryptedString(67708))) {
                     http_method = StartupGuard.LoadEncryptedString(67724);
                 }
 
                 // JSON requests, following next links until the record limit is reached
-                if (!IsEmptyString(http_method)) {
+                if (!string.IsNullOrEmpty(http_method)) {
                     aeTable dtList = new aeTable();
                     QueryStatus queryStatus = new QueryStatus();
 
@@ -386,48 +382,48 @@ namespace cyraRa {
                             json_path = (string)_variables[StartupGuard.LoadEncryptedString(67766)];
                         }
 
-                        for (i = 0; i < GetBuilderListCount(alurl); i++) {
+                        for (i = 0; i < alurl.Count; i++) {
                             url = alurl[i];
                             int record_count = 0;
 
                             // Each url starts its own record count, and the loop runs until no
                             // next link replaces the url.
-                            while (GetBuilderLength(url) > 0) {
+                            while (url.Length > 0) {
                                 // respect rate limit
                                 int waitMs = 255;
-                                int elapsedMs = (int)GetTimeSpan(GetNow(), _lastQuery).TotalMilliseconds;
+                                int elapsedMs = (int)(DateTime.Now - _lastQuery).TotalMilliseconds;
                                 if (elapsedMs < waitMs) {
                                     waitMs -= elapsedMs;
-                                    Pause(waitMs);
+                                    System.Threading.Thread.Sleep(waitMs);
                                 }
-                                _lastQuery = GetNow();
+                                _lastQuery = DateTime.Now;
 
                                 // request
-                                api_url = (string)SendJsonRequest(http_method, url, headers, bodyJson);
+                                api_url = SendJsonRequest(http_method, url, headers, bodyJson);
 
                                 // retry once after waiting again
-                                if (StartsWithText(api_url, StartupGuard.LoadEncryptedString(67792))) {
+                                if (api_url.StartsWith(StartupGuard.LoadEncryptedString(67792))) {
                                     int retryWaitMs = 255;
-                                    int retryElapsedMs = (int)GetTimeSpan(GetNow(), _lastQuery).TotalMilliseconds;
+                                    int retryElapsedMs = (int)(DateTime.Now - _lastQuery).TotalMilliseconds;
                                     if (retryElapsedMs < retryWaitMs) {
                                         retryWaitMs -= retryElapsedMs;
-                                        Pause(retryWaitMs);
+                                        System.Threading.Thread.Sleep(retryWaitMs);
                                     }
-                                    _lastQuery = GetNow();
-                                    api_url = (string)SendJsonRequest(http_method, url, headers, bodyJson);
+                                    _lastQuery = DateTime.Now;
+                                    api_url = SendJsonRequest(http_method, url, headers, bodyJson);
                                 }
 
-                                if (StartsWithText(api_url, StartupGuard.LoadEncryptedString(67852))) {
-                                    CloseForm(queryStatus);
+                                if (api_url.StartsWith(StartupGuard.LoadEncryptedString(67852))) {
+                                    queryStatus.Close();
                                     return getErrorInTable(api_url);
                                 }
 
                                 // push it into a table and look for next link
-                                object[,] decoded = aeJson.JsonDecode((object)api_url, (object)json_path, new List<string>() { bodyContentType });
+                                object[,] decoded = aeJson.JsonDecode(api_url, json_path, new List<string>() { bodyContentType });
                                 // The first page creates the table with its header row, and later
                                 // pages are appended to it.
-                                if (GetRowCount(dtList) != 0) {
-                                    dtList = (aeTable)AppendRows(dtList, decoded);
+                                if (dtList.rowCount() != 0) {
+                                    dtList = dtList.appendFromArray(decoded);
                                 }
                                 else {
                                     dtList = new aeTable(decoded, true);
@@ -437,80 +433,78 @@ namespace cyraRa {
                                 // found below.
                                 url = new StringBuilder();
 
-                                if (decoded != null && GetArrayLength(decoded, 0) > 0) {
+                                if (decoded != null && decoded.GetLength(0) > 0) {
                                     // The first decoded row is the header, so a page decoded into
                                     // 51 rows adds 50 records.
-                                    record_count += GetArrayLength(decoded, 0) - 1;
+                                    record_count += decoded.GetLength(0) - 1;
                                 }
 
                                 // Paging continues only while a limit is set and not yet reached
                                 // and the response carries a next link. A limit of 0 fetches just
                                 // the first page. The check runs after each page, so the total can
                                 // pass the limit by up to one page.
-                                if (record_limit > 0 && record_count < record_limit && ContainsText(api_url, StartupGuard.LoadEncryptedString(67858))) {
+                                if (record_limit > 0 && record_count < record_limit && api_url.Contains(StartupGuard.LoadEncryptedString(67858))) {
                                     // i is zero-based, so the first url is shown as 0.
-                                    SetQueryTitle(queryStatus, ConcatFourStrings(StartupGuard.LoadEncryptedString(67884), i.ToString(), StartupGuard.LoadEncryptedString(67900), GetBuilderListCount(alurl).ToString()));
-                                    SetQueryCount(queryStatus, ConcatTwoStrings(GetRowCount(dtList).ToString(), StartupGuard.LoadEncryptedString(67912)));
+                                    queryStatus.lblCount.Text = StartupGuard.LoadEncryptedString(67884) + i.ToString() + StartupGuard.LoadEncryptedString(67900) + alurl.Count.ToString();
+                                    queryStatus.lblStatus.Text = dtList.rowCount().ToString() + StartupGuard.LoadEncryptedString(67912);
                                     if (!queryStatus.showing) {
-                                        ShowControl(queryStatus);
+                                        queryStatus.Show();
                                     }
-                                    ProcessEvents();
-                                    if (GetDialogResult(queryStatus) == System.Windows.Forms.DialogResult.Cancel) {
-                                        CloseForm(queryStatus);
+                                    Application.DoEvents();
+                                    if (queryStatus.DialogResult == System.Windows.Forms.DialogResult.Cancel) {
+                                        queryStatus.Close();
                                         return getErrorInTable(StartupGuard.LoadEncryptedString(67954));
                                     }
 
                                     // read the next link up to its closing double quote
-                                    int start = IndexOfText(api_url, StartupGuard.LoadEncryptedString(67978)) + 11;
-                                    start = IndexOfCharFrom(api_url, '"', start) + 1;
-                                    int end = IndexOfCharFrom(api_url, '"', start);
+                                    int start = api_url.IndexOf(StartupGuard.LoadEncryptedString(67978)) + 11;
+                                    start = api_url.IndexOf('"', start) + 1;
+                                    int end = api_url.IndexOf('"', start);
                                     int length = end - start;
                                     // Copies only the link characters, with capacity equal to
                                     // their length. Growth is handled by the inserts that follow.
                                     url = new StringBuilder(api_url, start, length, length);
                                     // The prefix goes in front and the endpoint suffix at the end,
                                     // the same way the first page url was built.
-                                    InsertText(url, 0, StartupGuard.LoadEncryptedString(68004));
-                                    AppendText(AppendText(url, StartupGuard.LoadEncryptedString(68070)), final_api_endpoint);
+                                    url.Insert(0, StartupGuard.LoadEncryptedString(68004));
+                                    url.Append(StartupGuard.LoadEncryptedString(68070)).Append(final_api_endpoint);
                                 }
                             }
 
                             // Per-url progress is shown only when there is more than one url. Each
                             // branch above adds at most one.
-                            if (GetBuilderListCount(alurl) > 1) {
-                                SetQueryTitle(queryStatus, ConcatFourStrings(StartupGuard.LoadEncryptedString(68092), i.ToString(), StartupGuard.LoadEncryptedString(68108), GetBuilderListCount(alurl).ToString()));
-                                SetQueryCount(queryStatus, ConcatTwoStrings(GetRowCount(dtList).ToString(), StartupGuard.LoadEncryptedString(68120)));
+                            if (alurl.Count > 1) {
+                                queryStatus.lblCount.Text = StartupGuard.LoadEncryptedString(68092) + i.ToString() + StartupGuard.LoadEncryptedString(68108) + alurl.Count.ToString();
+                                queryStatus.lblStatus.Text = dtList.rowCount().ToString() + StartupGuard.LoadEncryptedString(68120);
                                 if (!queryStatus.showing) {
-                                    ShowControl(queryStatus);
+                                    queryStatus.Show();
                                 }
-                                ProcessEvents();
-                                if (GetDialogResult(queryStatus) == System.Windows.Forms.DialogResult.Cancel) {
-                                    CloseForm(queryStatus);
+                                Application.DoEvents();
+                                if (queryStatus.DialogResult == System.Windows.Forms.DialogResult.Cancel) {
+                                    queryStatus.Close();
                                     return getErrorInTable(StartupGuard.LoadEncryptedString(68162));
                                 }
                             }
                         }
                     }
                     catch (Exception ex) {
-                        CloseForm(queryStatus);
-                        return getErrorInTable((string)ConcatTwoStrings(StartupGuard.LoadEncryptedString(68186), GetExceptionMessage(ex)));
+                        queryStatus.Close();
+                        return getErrorInTable(StartupGuard.LoadEncryptedString(68186) + ex.Message);
                     }
 
-                    CloseForm(queryStatus);
+                    queryStatus.Close();
 
-                    oSend = this.GetTableObjects(dtList);
-                    return oSend;
+                    return dtList.objects();
                 }
 
                 // A function name that matches no branch and no method prefix gives an empty
                 // table.
-                oSend = this.GetTableObjects(new aeTable());
-                oReturn = oSend;
+                oReturn = new aeTable().objects();
             }
             catch (Exception e) {
                 // Exceptions raised outside the per-branch handlers are shown to the user, and
                 // null is returned instead of a table.
-                this.ShowMessage(ConcatTwoStrings(StartupGuard.LoadEncryptedString(68204), GetExceptionMessage(e)));
+                MessageBox.Show(StartupGuard.LoadEncryptedString(68204) + e.Message);
                 oReturn = null;
             }
 
