@@ -80,11 +80,11 @@ namespace cyraRa
                     if (_rowCount > 0)
                         break;
 
-                    if (_columnTypes[i] == 1)
+                    if (_columnTypes[i] == (int)ArrayDataType.aeTEXT)
                         _rowCount = _textArrays[i].Length;
-                    else if (_columnTypes[i] == 2)
+                    else if (_columnTypes[i] == (int)ArrayDataType.aeNUMERIC)
                         _rowCount = _numericArrays[i].Length;
-                    else if (_columnTypes[i] == 3)
+                    else if (_columnTypes[i] == (int)ArrayDataType.aeDATE)
                         _rowCount = _dateArrays[i].Length;
                 }
             }
@@ -103,21 +103,21 @@ namespace cyraRa
                 // As above, the first typed column sets the row count and later ones are skipped.
                 for (int i = 0; i < _columnTypes.Count; i++)
                 {
-                    if (_columnTypes[i] == 1)
+                    if (_columnTypes[i] == (int)ArrayDataType.aeTEXT)
                     {
                         if (_rowCount > 0)
                             continue;
 
                         _rowCount = _textArrays[i].Length;
                     }
-                    else if (_columnTypes[i] == 2)
+                    else if (_columnTypes[i] == (int)ArrayDataType.aeNUMERIC)
                     {
                         if (_rowCount > 0)
                             continue;
 
                         _rowCount = _numericArrays[i].Length;
                     }
-                    else if (_columnTypes[i] == 3)
+                    else if (_columnTypes[i] == (int)ArrayDataType.aeDATE)
                     {
                         if (_rowCount > 0)
                             continue;
@@ -351,7 +351,7 @@ namespace cyraRa
             // contiguous from 0 even when a source column is skipped.
             for (int i = 0, j = 0; j <= array.Count - 1; j++)              // loop through the data array columns
             {
-                int columnType = 0;
+                int columnType = (int)ArrayDataType.aeNONE;
                 if (dataFormat != null && dataFormat.ContainsKey(j))
                 {
                     // An explicit format decides the type without looking at the cells. ")" gives
@@ -367,7 +367,7 @@ namespace cyraRa
                 }
 
                 // if the column type could not be set explicitly then it has to be obtained by analysit
-                if (columnType == 0)
+                if (columnType == (int)ArrayDataType.aeNONE)
                 {
                     // A column whose tested cells are all empty keeps type 0 and is dropped in the
                     // same way as a ")" column.
@@ -385,7 +385,7 @@ namespace cyraRa
                     for (int i1 = columnStartRow; i1 <= columnEndRow; i1++)        // loop through the data array rows
                     {
                         string o = System.Linq.Enumerable.ElementAtOrDefault(array[j], i1);
-                        int iDataType = 0;
+                        int iDataType = (int)ArrayDataType.aeNONE;
                         if (!string.IsNullOrEmpty(o))
                         {
                             // check cell for int data type
@@ -623,7 +623,7 @@ namespace cyraRa
                 int columnCountRows = 1 + endRow - columnStartRow;
                 // Without the stop flag, a column with no non-empty tested cells is kept with the
                 // none type and no array in any of the three dictionaries.
-                if (columnType == 1)        // convert to string array
+                if (columnType == (int)ArrayDataType.aeTEXT)        // convert to string array
                 {
                     string[] result = new string[columnCountRows];
                     for (int k = columnStartRow; k <= endRow; k++)            // loop through the data array rows   
@@ -635,7 +635,7 @@ namespace cyraRa
                     if (result.Length > _rowCount)
                         _rowCount = result.Length;
                 }
-                else if (columnType == 2)        // convert to numeric array
+                else if (columnType == (int)ArrayDataType.aeNUMERIC)        // convert to numeric array
                 {
                     double?[] result = new double?[columnCountRows];
                     for (int k = columnStartRow; k <= endRow; k++)            // loop through the data array rows   
@@ -650,7 +650,7 @@ namespace cyraRa
                     if (result.Length > _rowCount)
                         _rowCount = result.Length;
                 }
-                else if (columnType == 3)        // convert to DateTime array
+                else if (columnType == (int)ArrayDataType.aeDATE)        // convert to DateTime array
                 {
                     DateTime?[] result = new DateTime?[columnCountRows];
                     for (int k = columnStartRow; k <= endRow; k++)            // loop through the data array rows   
@@ -722,7 +722,7 @@ namespace cyraRa
                 // Every column here must hold at least _rowCount entries, since the copy reads
                 // source[k] up to that count. Slots from _rowCount onward stay null unless a
                 // matching input column fills them.
-                if (_columnTypes[i] == 1)
+                if (_columnTypes[i] == (int)ArrayDataType.aeTEXT)
                 {
                     string[] source = _textArrays[i];
                     string[] result = new string[newRowCount];
@@ -730,7 +730,7 @@ namespace cyraRa
                         result[k] = source[k];
                     newArray.addColumn(result, _columnCaptions[i]);
                 }
-                else if (_columnTypes[i] == 2)
+                else if (_columnTypes[i] == (int)ArrayDataType.aeNUMERIC)
                 {
                     double?[] source = _numericArrays[i];
                     double?[] result = new double?[newRowCount];
@@ -738,7 +738,7 @@ namespace cyraRa
                         result[k] = source[k];
                     newArray.addColumn(result, _columnCaptions[i]);
                 }
-                else if (_columnTypes[i] == 3)
+                else if (_columnTypes[i] == (int)ArrayDataType.aeDATE)
                 {
                     DateTime?[] source = _dateArrays[i];
                     DateTime?[] result = new DateTime?[newRowCount];
@@ -830,19 +830,19 @@ namespace cyraRa
                     }
 
                     // the internal column is empty so it takes the type of the input column
-                    if (columnType == 1)
+                    if (columnType == (int)ArrayDataType.aeTEXT)
                     {
                         newArray.ReplaceColumn(i, new string[newRowCount], colCaption);
                         columnNumber = i;
                         break;
                     }
-                    if (columnType == 2)
+                    if (columnType == (int)ArrayDataType.aeNUMERIC)
                     {
                         newArray.ReplaceColumn(i, new double?[newRowCount], colCaption);
                         columnNumber = i;
                         break;
                     }
-                    if (columnType == 3)
+                    if (columnType == (int)ArrayDataType.aeDATE)
                     {
                         newArray.ReplaceColumn(i, new DateTime?[newRowCount], colCaption);
                         columnNumber = i;
@@ -854,21 +854,21 @@ namespace cyraRa
                 // column with no non-empty cells writes nothing in either branch.
                 if (columnNumber >= 0)       // column name matches and has been found so join rows to it
                 {
-                    if (columnType == 1)
+                    if (columnType == (int)ArrayDataType.aeTEXT)
                     {
                         // append text to column
                         string[] result = newArray._textArrays[columnNumber];
                         for (int k = dataStartRow; k <= endRow; k++)                // loop through input array rows   
                             result[k - dataStartRow + _rowCount] = ToString(array[k, j]);
                     }
-                    else if (columnType == 2)
+                    else if (columnType == (int)ArrayDataType.aeNUMERIC)
                     {
                         // append numbers to column
                         double?[] result = newArray._numericArrays[columnNumber];
                         for (int k = dataStartRow; k <= endRow; k++)                // loop through input array rows  
                             result[k - dataStartRow + _rowCount] = ToNumeric(array[k, j]);
                     }
-                    else if (columnType == 3)
+                    else if (columnType == (int)ArrayDataType.aeDATE)
                     {
                         // append dates to column
                         DateTime?[] result = newArray._dateArrays[columnNumber];
@@ -879,21 +879,21 @@ namespace cyraRa
                 else
                 {
                     // add the input column as a new column, after the internal array rows
-                    if (columnType == 1)
+                    if (columnType == (int)ArrayDataType.aeTEXT)
                     {
                         string[] result = new string[newRowCount];
                         for (int k = dataStartRow; k <= endRow; k++)
                             result[k - dataStartRow + _rowCount] = ToString(array[k, j]);
                         newArray.addColumn(result, colCaption);
                     }
-                    else if (columnType == 2)
+                    else if (columnType == (int)ArrayDataType.aeNUMERIC)
                     {
                         double?[] result = new double?[newRowCount];
                         for (int k = dataStartRow; k <= endRow; k++)
                             result[k - dataStartRow + _rowCount] = ToNumeric(array[k, j]);
                         newArray.addColumn(result, colCaption);
                     }
-                    else if (columnType == 3)
+                    else if (columnType == (int)ArrayDataType.aeDATE)
                     {
                         DateTime?[] result = new DateTime?[newRowCount];
                         for (int k = dataStartRow; k <= endRow; k++)
@@ -969,11 +969,11 @@ namespace cyraRa
             if (array.Length != _rowCount)
                 return false;
 
-            if (_columnTypes[index] == 1)       // current type is text
+            if (_columnTypes[index] == (int)ArrayDataType.aeTEXT)       // current type is text
             {
                 _textArrays[index] = array;
             }
-            else if (_columnTypes[index] == 2)       // current type is number
+            else if (_columnTypes[index] == (int)ArrayDataType.aeNUMERIC)       // current type is number
             {
                 _textArrays.Add(index, array);
                 _numericArrays.Remove(index);
@@ -981,7 +981,7 @@ namespace cyraRa
                 if (caption != null)
                     _columnCaptions[index] = caption;
             }
-            else if (_columnTypes[index] == 3)       // current type is date
+            else if (_columnTypes[index] == (int)ArrayDataType.aeDATE)       // current type is date
             {
                 _textArrays.Add(index, array);
                 _dateArrays.Remove(index);
@@ -1012,7 +1012,7 @@ namespace cyraRa
             if (array.Length != _rowCount)
                 return false;
 
-            if (_columnTypes[index] == 1)       // current type is text
+            if (_columnTypes[index] == (int)ArrayDataType.aeTEXT)       // current type is text
             {
                 _dateArrays.Add(index, array);
                 _textArrays.Remove(index);
@@ -1020,7 +1020,7 @@ namespace cyraRa
                 if (caption != null)
                     _columnCaptions[index] = caption;
             }
-            else if (_columnTypes[index] == 2)       // current type is number
+            else if (_columnTypes[index] == (int)ArrayDataType.aeNUMERIC)       // current type is number
             {
                 _dateArrays.Add(index, array);
                 _numericArrays.Remove(index);
@@ -1028,7 +1028,7 @@ namespace cyraRa
                 if (caption != null)
                     _columnCaptions[index] = caption;
             }
-            else if (_columnTypes[index] == 3)       // current type is date
+            else if (_columnTypes[index] == (int)ArrayDataType.aeDATE)       // current type is date
             {
                 _dateArrays[index] = array;
             }
@@ -1054,7 +1054,7 @@ namespace cyraRa
             if (array.Length != _rowCount)
                 return false;
 
-            if (_columnTypes[index] == 1)       // current type is text
+            if (_columnTypes[index] == (int)ArrayDataType.aeTEXT)       // current type is text
             {
                 _numericArrays.Add(index, array);
                 _textArrays.Remove(index);
@@ -1062,11 +1062,11 @@ namespace cyraRa
                 if (caption != null)
                     _columnCaptions[index] = caption;
             }
-            else if (_columnTypes[index] == 2)       // current type is number
+            else if (_columnTypes[index] == (int)ArrayDataType.aeNUMERIC)       // current type is number
             {
                 _numericArrays[index] = array;
             }
-            else if (_columnTypes[index] == 3)       // current type is date
+            else if (_columnTypes[index] == (int)ArrayDataType.aeDATE)       // current type is date
             {
                 _numericArrays.Add(index, array);
                 _dateArrays.Remove(index);
@@ -1092,18 +1092,18 @@ namespace cyraRa
         /// </summary>
         internal string[] getColumnAsText(int index)
         {
-            if (_columnTypes[index] == 1)       // current type is text
+            if (_columnTypes[index] == (int)ArrayDataType.aeTEXT)       // current type is text
             {
                 if (_textArrays.TryGetValue(index, out string[] textarray))
                     return textarray;
                 return new string[_rowCount];
             }
-            else if (_columnTypes[index] == 2)       // current type is number
+            else if (_columnTypes[index] == (int)ArrayDataType.aeNUMERIC)       // current type is number
             {
                 var numarray = _numericArrays[index];
                 return Array.ConvertAll(numarray, delegate (double? o) { return !o.HasValue ? string.Empty : o.ToString(); });
             }
-            else if (_columnTypes[index] == 3)       // current type is date
+            else if (_columnTypes[index] == (int)ArrayDataType.aeDATE)       // current type is date
             {
                 var datearray = _dateArrays[index];
                 return Array.ConvertAll(datearray, delegate (DateTime? o) { return !o.HasValue ? string.Empty : o.ToString(); });

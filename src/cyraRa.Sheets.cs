@@ -108,7 +108,7 @@ namespace cyraRa
                     int column = columnsByCaption[firstPrefix + StartupGuard.LoadEncryptedString(68298) + fieldName];
                     // Only type 1 columns are used, because the value is read from _textArrays.
                     // Columns of other types are skipped even when the caption matches.
-                    if (table._columnTypes[column] != 1)
+                    if (table._columnTypes[column] != (int)ArrayDataType.aeTEXT)
                     {
                         continue;
                     }
@@ -169,7 +169,7 @@ namespace cyraRa
                         continue;
                     }
                     int column = columnsByCaption[secondPrefix + StartupGuard.LoadEncryptedString(68434) + fieldName];
-                    if (table._columnTypes[column] != 1)
+                    if (table._columnTypes[column] != (int)ArrayDataType.aeTEXT)
                     {
                         continue;
                     }
@@ -223,7 +223,7 @@ namespace cyraRa
                         continue;
                     }
                     int column = columnsByCaption[thirdPrefix + StartupGuard.LoadEncryptedString(68574) + fieldName];
-                    if (table._columnTypes[column] != 1)
+                    if (table._columnTypes[column] != (int)ArrayDataType.aeTEXT)
                     {
                         continue;
                     }
