@@ -85,38 +85,35 @@ namespace cyraRa
 
             object result = JsonDecode(jsonString, ref success, ref nodes, captureThisNode);
 
-            string stemp;
-            object ltemp;
             string[] dtrow = new string[0];
 
 
             // Any other shape of input, including null or unparseable text, yields an empty list.
             if (result != null && result.GetType() == typeof(Hashtable))
             {
-                foreach (string stempOuter in ((Hashtable)result).Keys)
+                foreach (string groupKey in ((Hashtable)result).Keys)
                 {
-                    stemp = stempOuter;
-                    ltemp = ((Hashtable)result)[stemp];
+                    object activities = ((Hashtable)result)[groupKey];
 
 
-                    if (ltemp != null && ltemp.GetType() == typeof(ArrayList))
+                    if (activities != null && activities.GetType() == typeof(ArrayList))
                     {
-                        foreach (object ltempOuter in ((ArrayList)ltemp))
+                        foreach (object activity in ((ArrayList)activities))
                         {
-                            if (ltempOuter != null && ltempOuter.GetType() == typeof(Hashtable))
+                            if (activity != null && activity.GetType() == typeof(Hashtable))
                             {
                                 // Slots whose key never appears stay null. Suffix matching with
                                 // EndsWith lets prefixed key names still land in the right slot.
                                 dtrow = new string[5];
 
-                                dtrow[0] = stemp;
-                                foreach (string key in ((Hashtable)ltempOuter).Keys)
+                                dtrow[0] = groupKey;
+                                foreach (string key in ((Hashtable)activity).Keys)
                                 {
-                                    var valueX = ((Hashtable)ltempOuter)[key];
+                                    var rawValue = ((Hashtable)activity)[key];
                                     string value = null;
-                                    if (valueX != null)
+                                    if (rawValue != null)
                                     {
-                                        value = valueX.ToString();
+                                        value = rawValue.ToString();
                                     }
 
                                     // When a later key matches the same suffix, it overwrites the
@@ -190,9 +187,9 @@ namespace cyraRa
             {
                 // Names are not trimmed, so "id, name" asks for " name" with a leading space,
                 // which must match a key exactly.
-                foreach (string fldfld in fields.ToString().Split(','))
+                foreach (string field in fields.ToString().Split(','))
                 {
-                    fieldList.Add(fldfld);
+                    fieldList.Add(field);
                 }
             }
             object result = JsonDecode(jsonString, ref success, ref nodes, captureThisNode);
@@ -324,9 +321,9 @@ namespace cyraRa
 
             if (((string)fields).Length > 0)
             {
-                foreach (string fldfld in fields.ToString().Split(','))
+                foreach (string field in fields.ToString().Split(','))
                 {
-                    fieldList.Add(fldfld);
+                    fieldList.Add(field);
                 }
             }
 
@@ -338,10 +335,10 @@ namespace cyraRa
 
                 if (nodes != null && nodes.Count == 1)
                 {
-                    string nodex = nodes[0];
+                    string nodeName = nodes[0];
                     //if there is a node that has to be found, then take the top-level object and locate that node
 
-                    node = getNode(toplevel, nodex);
+                    node = getNode(toplevel, nodeName);
                 }
 
                 // When the lookup finds nothing, the whole parsed value is used. The default empty
@@ -376,9 +373,7 @@ namespace cyraRa
                             {
                                 if (rowgroup.ContainsKey(i))
                                 {
-                                    var removeit = rowgroup[i];
-                                    ((List<string>)removeit).Add((string)t);
-                                    rowgroup[i] = removeit;
+                                    ((List<string>)rowgroup[i]).Add((string)t);
                                 }
                                 else
                                 {
@@ -524,9 +519,7 @@ namespace cyraRa
                     {
                         if (rowgroup.ContainsKey(j))
                         {
-                            var removeit = rowgroup[j];
-                            ((List<string>)removeit).Add((string)k);
-                            rowgroup[j] = removeit;
+                            ((List<string>)rowgroup[j]).Add((string)k);
                         }
                         else
                         {
@@ -537,9 +530,7 @@ namespace cyraRa
                     {
                         if (rowgroup.ContainsKey(j))
                         {
-                            var removeit = rowgroup[j];
-                            ((List<double>)removeit).Add((double)k);
-                            rowgroup[j] = removeit;
+                            ((List<double>)rowgroup[j]).Add((double)k);
                         }
                         else
                         {
@@ -550,9 +541,7 @@ namespace cyraRa
                     {
                         if (rowgroup.ContainsKey(j))
                         {
-                            var removeit = rowgroup[j];
-                            ((List<bool>)removeit).Add((bool)k);
-                            rowgroup[j] = removeit;
+                            ((List<bool>)rowgroup[j]).Add((bool)k);
                         }
                         else
                         {

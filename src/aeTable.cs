@@ -382,9 +382,9 @@ namespace cyraRa
                     if (columnEndRow > array[j].Count)
                         columnEndRow = array[j].Count - 1;
 
-                    for (int i1 = columnStartRow; i1 <= columnEndRow; i1++)        // loop through the data array rows
+                    for (int row = columnStartRow; row <= columnEndRow; row++)        // loop through the data array rows
                     {
-                        string o = System.Linq.Enumerable.ElementAtOrDefault(array[j], i1);
+                        string o = System.Linq.Enumerable.ElementAtOrDefault(array[j], row);
                         int iDataType = (int)ArrayDataType.aeNONE;
                         if (!string.IsNullOrEmpty(o))
                         {
@@ -511,7 +511,7 @@ namespace cyraRa
         /// bounds. With a header, the first row gives the captions. The three column dictionaries
         /// must start empty, because only captions and types are reset.
         /// </summary>
-        private void populateColumnsFromArray(object[,] array, bool hasHeader, bool stopAtEmptyRowColumnsBUG = false)
+        private void populateColumnsFromArray(object[,] array, bool hasHeader, bool stopAtEmptyRow = false)
         {
             // get array dimensions
             int startRow = array.GetLowerBound(0);
@@ -523,13 +523,13 @@ namespace cyraRa
             _columnTypes = new Dictionary<int, int>();
             _rowCount = 0;
 
-            if (stopAtEmptyRowColumnsBUG)
+            if (stopAtEmptyRow)
             {
                 // run a pass on the first array column and reset the array end row to remove empty data 
                 for (int r = startRow; r <= endRow; r++)  // loop through the data array rows
                 {
-                    object oo = array[r, startCol];
-                    if (oo == null || string.IsNullOrEmpty(oo.ToString()))   // if this is an empty row truncate the data array
+                    object firstCell = array[r, startCol];
+                    if (firstCell == null || string.IsNullOrEmpty(firstCell.ToString()))   // if this is an empty row truncate the data array
                     {
                         // The first empty cell in the first column ends the data at the row before
                         // it, for every column.
@@ -560,7 +560,7 @@ namespace cyraRa
                     if (o == null || string.IsNullOrEmpty(o.ToString()))
                     {
                         // an empty first data row ends the test when stopping at empty data
-                        if (stopAtEmptyRowColumnsBUG && r == columnStartRow)
+                        if (stopAtEmptyRow && r == columnStartRow)
                             break;
                         continue;
                     }
@@ -614,7 +614,7 @@ namespace cyraRa
                 }
 
                 // an empty column ends the table when stopping at empty data
-                if (stopAtEmptyRowColumnsBUG && columnType == (int)ArrayDataType.aeNONE)
+                if (stopAtEmptyRow && columnType == (int)ArrayDataType.aeNONE)
                     return;
 
                 // now that we have the type of the array column, populate the 'aeTable' array with data copied from the spreadsheet
