@@ -23,7 +23,7 @@ namespace cyraRa {
                 new Control[] { lblStatus, comStatus, cbxAccountStatus, cbxAccountManager, cbxSystemVariable, cbxDependencyWidget, cbxSystemWidget, cbxUsage, chkUseSharedKey },
                 lstcmds_SelectedIndexChanged, comParamType_SelectedIndexChanged, bRefresh_Click, bSelect_Click, bAdd_Click, bRemove_Click, bOK_Click);
             comParamType.Items.AddRange(new object[] { "Account Status", "Account Manager", "System Variable", "Dependency Widget", "System Widget", "Usage" });
-            Load += AccountsWizard_Load;
+            Load += AccountsTemplateWizard_Load;
         }
     }
 }

@@ -75,12 +75,12 @@ namespace cyraRa {
 
         // ACCOUNTS ==============================================
 
-        private void AccountsWizard_Load(object sender, System.EventArgs e) {
+        private void AccountsTemplateWizard_Load(object sender, System.EventArgs e) {
             // The caller must pass at least one entry. On an empty list, SetSelected(0, true)
             // throws ArgumentOutOfRangeException. SetSelected also raises
             // lstcmds_SelectedIndexChanged, which refreshes the results on its own.
-            foreach (string funcc in function) {
-                lstcmds.Items.Add(funcc);
+            foreach (string line in function) {
+                lstcmds.Items.Add(line);
             }
             lstcmds.SetSelected(0, true);
             RefreshResults();

@@ -319,11 +319,11 @@ namespace cyraRa
         {
             // The picker is modal. Its result is read only after it closes, and only an OK result
             // changes any field.
-            CampaignPicker tmp = new CampaignPicker(_aeConnector);
-            tmp.ShowDialog();
-            string value = tmp.SelectedId();
-            tmp.Dispose();
-            if (tmp.DialogResult == DialogResult.OK)
+            CampaignPicker picker = new CampaignPicker(_aeConnector);
+            picker.ShowDialog();
+            string value = picker.SelectedId();
+            picker.Dispose();
+            if (picker.DialogResult == DialogResult.OK)
             {
                 // When a text box triggers the picker, an empty selection leaves its text
                 // unchanged.
@@ -333,8 +333,7 @@ namespace cyraRa
                 }
                 else if (sender is Button)
                 {
-                    string name = null;
-                    name = ((Button)sender).Tag.ToString();
+                    string name = ((Button)sender).Tag.ToString();
                     // The button's Tag must name a control on this form. Find searches nested
                     // controls, and indexing [0] throws if nothing matches. Unlike the text-box
                     // path, an empty selection still overwrites the target here.

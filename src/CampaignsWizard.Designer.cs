@@ -14,7 +14,7 @@ namespace cyraRa {
             TemplateLayout.Build(this, "Campaigns", out lstcmds, out txtCustomCommand, out lstResults, out lblCount, out comParamType, out lstValues,
                 new Control[] { lblCampaignStatus, cbxCampaignStatus },
                 lstcmds_SelectedIndexChanged, comParamType_SelectedIndexChanged, bRefresh_Click, bSelect_Click, bAdd_Click, bRemove_Click, bOK_Click);
-            Load += ContactsWizard_Load;
+            Load += CampaignsWizard_Load;
         }
     }
 }

@@ -43,9 +43,9 @@ namespace cyraRa {
 
         // CAMPAIGNS ==============================================
 
-        private void ContactsWizard_Load(object sender, System.EventArgs e) {
-            foreach (string funcc in function) {
-                lstcmds.Items.Add(funcc);
+        private void CampaignsWizard_Load(object sender, System.EventArgs e) {
+            foreach (string line in function) {
+                lstcmds.Items.Add(line);
             }
             lstcmds.SetSelected(0, true);
             RefreshResults();

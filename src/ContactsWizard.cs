@@ -49,8 +49,8 @@ namespace cyraRa {
         private void ContactsWizard_Load(object sender, System.EventArgs e) {
             // The incoming list must not be empty, or SetSelected(0, true) throws. Selecting also
             // fires the handler that refreshes.
-            foreach (string funcc in function) {
-                lstcmds.Items.Add(funcc);
+            foreach (string line in function) {
+                lstcmds.Items.Add(line);
             }
             lstcmds.SetSelected(0, true);
             RefreshResults();

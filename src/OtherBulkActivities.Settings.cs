@@ -119,18 +119,18 @@ namespace cyraRa
 
     void BuildFunctionAndClose(string tag)
     {
-      string pp;
+      string outerFunction;
 
       _function = new List<string>();
-      pp = helpFunction;
-      if (pp.Contains("<OtherBulkActivity>"))
+      outerFunction = helpFunction;
+      if (outerFunction.Contains("<OtherBulkActivity>"))
       {
         // Cuts out any embedded <OtherBulkActivity> section but keeps its closing tag, e.g.
         // "a<OtherBulkActivity>x</OtherBulkActivity>b" becomes "a</OtherBulkActivity>b". A closing
         // tag must follow, since LastIndexOf returns -1 without one and Substring then throws.
-        pp = pp.Substring(0, pp.IndexOf("<OtherBulkActivity>")) + pp.Substring(pp.LastIndexOf("</OtherBulkActivity>"));
+        outerFunction = outerFunction.Substring(0, outerFunction.IndexOf("<OtherBulkActivity>")) + outerFunction.Substring(outerFunction.LastIndexOf("</OtherBulkActivity>"));
       }
-      _function.Add("<OtherBulkActivity>" + pp);
+      _function.Add("<OtherBulkActivity>" + outerFunction);
       _function.Add("<HelpFunction>" + helpFunction);
 
       if (radioButton4.Checked)
@@ -189,27 +189,27 @@ namespace cyraRa
     private void ListIdPicker_Click(object sender, EventArgs e)
     {
       ListIdPicker frm;
-      string t, temp;
+      string list, tag;
       frm = new ListIdPicker(this._aeConnector);
 
       frm.ShowDialog();
-      t = (string)frm.GetList();
+      list = frm.GetList();
       frm.Dispose();
       if (frm.DialogResult != DialogResult.OK)
         return;
       // A cancelled picker returns above and changes nothing.
       // A TextBox sender is filled only with a non-empty result.
-      if (!string.IsNullOrEmpty(t) && sender.GetType() == typeof(TextBox))
+      if (!string.IsNullOrEmpty(list) && sender.GetType() == typeof(TextBox))
       {
-        ((TextBox)sender).Text = t;
+        ((TextBox)sender).Text = list;
         return;
       }
 
       if (!(sender is Button)) return;
       // A Button's Tag names the target control, searched for through nested containers. Find()[0]
       // throws if no control has that name, and an empty result is still written.
-      temp = ((Button)sender).Tag.ToString();
-      this.Controls.Find(temp, true)[0].Text = t;
+      tag = ((Button)sender).Tag.ToString();
+      this.Controls.Find(tag, true)[0].Text = list;
       return;
 
     }

@@ -30,8 +30,8 @@ namespace cyraRa {
         // OTHER ==============================================
 
         private void OtherWizard_Load(object sender, System.EventArgs e) {
-            foreach (string funcc in function) {
-                lstcmds.Items.Add(funcc);
+            foreach (string line in function) {
+                lstcmds.Items.Add(line);
             }
             lstcmds.SetSelected(0, true);
             RefreshResults();

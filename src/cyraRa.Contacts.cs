@@ -266,9 +266,9 @@ namespace cyraRa
                             query_lang = (string)_variables[StartupGuard.LoadEncryptedString(64282)];
                         }
                         int retries = 0;
-                        for (int _skip = 0; _skip < targetStrList.Count; _skip++)
+                        for (int targetIndex = 0; targetIndex < targetStrList.Count; targetIndex++)
                         {
-                            targetStr = targetStrList[_skip];
+                            targetStr = targetStrList[targetIndex];
                             // Reset for each target, so result_limit applies per target, not to
                             // the whole run.
                             int v = 0;
@@ -348,7 +348,7 @@ namespace cyraRa
                                 // marker. With result_limit 0, only the first page is read.
                                 if (result_limit > 0 && v < result_limit && body.Contains(StartupGuard.LoadEncryptedString(64374)))
                                 {
-                                    myForm.lblCount.Text = StartupGuard.LoadEncryptedString(64400) + _skip.ToString() + StartupGuard.LoadEncryptedString(64416) + targetStrList.Count.ToString();
+                                    myForm.lblCount.Text = StartupGuard.LoadEncryptedString(64400) + targetIndex.ToString() + StartupGuard.LoadEncryptedString(64416) + targetStrList.Count.ToString();
                                     myForm.lblStatus.Text = result.rowCount().ToString() + StartupGuard.LoadEncryptedString(64428);
                                     // DoEvents lets the window handle the Cancel click, since this
                                     // loop runs on the UI thread.
@@ -377,10 +377,10 @@ namespace cyraRa
                             }
 
                             // Progress between targets is shown only when there are several
-                            // targets. _skip is zero-based, so the first target shows as 0.
+                            // targets. targetIndex is zero-based, so the first target shows as 0.
                             if (targetStrList.Count > 1)
                             {
-                                myForm.lblCount.Text = StartupGuard.LoadEncryptedString(64608) + _skip.ToString() + StartupGuard.LoadEncryptedString(64624) + targetStrList.Count.ToString();
+                                myForm.lblCount.Text = StartupGuard.LoadEncryptedString(64608) + targetIndex.ToString() + StartupGuard.LoadEncryptedString(64624) + targetStrList.Count.ToString();
                                 myForm.lblStatus.Text = result.rowCount().ToString() + StartupGuard.LoadEncryptedString(64636);
                                 if (!myForm.showing) { myForm.Show(); }
                                 Application.DoEvents();

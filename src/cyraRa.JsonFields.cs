@@ -11,29 +11,29 @@ namespace cyraRa
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private StringBuilder jsonBoolean(StringBuilder json, string key)
 		{
-			string c;
-			string d;
+			string value;
+			string firstValue;
 
 			if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(string)))
 			{
-				c = (string)_variables[key];
+				value = (string)_variables[key];
 
-				if (c == "false" || c == "true")
+				if (value == "false" || value == "true")
 				{
 					if ((json.Length > 0)) { json.Append(','); }
-					json.Append("\"").Append(key).Append("\":").Append(c);
+					json.Append("\"").Append(key).Append("\":").Append(value);
 				}
 			}
 			else
 			{
 				if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 				{
-					d = ((List<string>)_variables[key])[0];
+					firstValue = ((List<string>)_variables[key])[0];
 
-					if (d == "false" || d == "true")
+					if (firstValue == "false" || firstValue == "true")
 					{
 						if ((json.Length > 0)) { json.Append(','); }
-						json.Append("\"").Append(key).Append("\":").Append(d);
+						json.Append("\"").Append(key).Append("\":").Append(firstValue);
 					}
 				}
 			}
@@ -45,39 +45,39 @@ namespace cyraRa
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private StringBuilder jsonDouble(StringBuilder json, string key)
 		{
-			double cd;
-			string c;
-			bool b;
-			string d;
-			double dd;
-			bool bd;
+			double number;
+			string value;
+			bool parsed;
+			string firstValue;
+			double firstNumber;
+			bool firstParsed;
 
 			if (_variables.ContainsKey(key))
 			{
 				if ((_variables[key].GetType() == typeof(string)))
 				{
-					c = (string)_variables[key];
+					value = (string)_variables[key];
 
-					b = double.TryParse(c, out cd);
+					parsed = double.TryParse(value, out number);
 
-					if (b && !double.IsNaN(cd) && !double.IsInfinity(cd))
+					if (parsed && !double.IsNaN(number) && !double.IsInfinity(number))
 					{
 						if ((json.Length > 0)) { json.Append(','); }
-						json.Append("\"").Append(key).Append("\":").Append(cd.ToString(CultureInfo.InvariantCulture));
+						json.Append("\"").Append(key).Append("\":").Append(number.ToString(CultureInfo.InvariantCulture));
 					}
 				}
 				else
 				{
 					if ((_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 					{
-						d = ((List<string>)_variables[key])[0];
+						firstValue = ((List<string>)_variables[key])[0];
 
-						bd = double.TryParse(d, out dd);
+						firstParsed = double.TryParse(firstValue, out firstNumber);
 
-						if (bd && !double.IsNaN(dd) && !double.IsInfinity(dd))
+						if (firstParsed && !double.IsNaN(firstNumber) && !double.IsInfinity(firstNumber))
 						{
 							if ((json.Length > 0)) { json.Append(','); }
-							json.Append("\"").Append(key).Append("\":").Append(dd.ToString(CultureInfo.InvariantCulture));
+							json.Append("\"").Append(key).Append("\":").Append(firstNumber.ToString(CultureInfo.InvariantCulture));
 						}
 					}
 				}
@@ -90,39 +90,39 @@ namespace cyraRa
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private StringBuilder jsonInt(StringBuilder json, string key)
 		{
-			int x;
-			string c;
-			bool b;
-			string d;
-			int dx;
-			bool bd;
+			int number;
+			string value;
+			bool parsed;
+			string firstValue;
+			int firstNumber;
+			bool firstParsed;
 
 			if (_variables.ContainsKey(key))
 			{
 				if ((_variables[key].GetType() == typeof(string)))
 				{
-					c = (string)_variables[key];
+					value = (string)_variables[key];
 
-					b = int.TryParse(c, out x);
+					parsed = int.TryParse(value, out number);
 
-					if (b)
+					if (parsed)
 					{
 						if ((json.Length > 0)) { json.Append(','); }
-						json.Append("\"").Append(key).Append("\":").Append(x);
+						json.Append("\"").Append(key).Append("\":").Append(number);
 					}
 				}
 				else
 				{
 					if ((_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 					{
-						d = ((List<string>)_variables[key])[0];
+						firstValue = ((List<string>)_variables[key])[0];
 
-						bd = int.TryParse(d, out dx);
+						firstParsed = int.TryParse(firstValue, out firstNumber);
 
-						if (bd)
+						if (firstParsed)
 						{
 							if ((json.Length > 0)) { json.Append(','); }
-							json.Append("\"").Append(key).Append("\":").Append(dx);
+							json.Append("\"").Append(key).Append("\":").Append(firstNumber);
 						}
 					}
 				}
@@ -135,7 +135,7 @@ namespace cyraRa
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private StringBuilder jsonString(StringBuilder json, string key)
 		{
-			string c;
+			string firstValue;
 
 			if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(string)))
 			{
@@ -146,9 +146,9 @@ namespace cyraRa
 			{
 				if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 				{
-					c = ((List<string>)_variables[key])[0];
+					firstValue = ((List<string>)_variables[key])[0];
 					if ((json.Length > 0)) { json.Append(','); }
-					json.Append("\"").Append(key).Append("\"").Append(":").Append("\"").Append(jsonEscape(c)).Append("\"");
+					json.Append("\"").Append(key).Append("\"").Append(":").Append("\"").Append(jsonEscape(firstValue)).Append("\"");
 				}
 			}
 
@@ -159,7 +159,7 @@ namespace cyraRa
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private StringBuilder jsonStringWrap(StringBuilder json, string key)
 		{
-			string c;
+			string firstValue;
 
 			if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(string)))
 			{
@@ -170,9 +170,9 @@ namespace cyraRa
 			{
 				if (_variables.ContainsKey(key) && (_variables[key].GetType() == typeof(List<string>)) && ((List<string>)_variables[key]).Count > 0)
 				{
-					c = ((List<string>)_variables[key])[0];
+					firstValue = ((List<string>)_variables[key])[0];
 					if ((json.Length > 0)) { json.Append(','); }
-					json.Append("\"").Append(key).Append("\":[\"").Append(jsonEscape(c)).Append("\"").Append("]");
+					json.Append("\"").Append(key).Append("\":[\"").Append(jsonEscape(firstValue)).Append("\"").Append("]");
 				}
 			}
 
@@ -182,64 +182,64 @@ namespace cyraRa
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private StringBuilder jsonStringNVP(StringBuilder json, string keyName, string keyValue)
 		{
-			string c;
-			string d;
+			string name;
+			string value;
 
 			if (_variables.ContainsKey(keyName))
 			{
 				if ((_variables[keyName].GetType() == typeof(List<string>)) && ((List<string>)_variables[keyName]).Count > 0)
 				{
-					c = ((List<string>)_variables[keyName])[0];
+					name = ((List<string>)_variables[keyName])[0];
 				}
 				else
 				{
 					if ((_variables[keyName].GetType() == typeof(string)))
 					{
-						c = (string)_variables[keyName];
+						name = (string)_variables[keyName];
 					}
 					else
 					{
-						c = null;
+						name = null;
 					}
 				}
 			}
 			else
 			{
-				c = null;
+				name = null;
 			}
 
 			if (_variables.ContainsKey(keyValue))
 			{
 				if ((_variables[keyValue].GetType() == typeof(List<string>)) && ((List<string>)_variables[keyValue]).Count > 0)
 				{
-					d = ((List<string>)_variables[keyValue])[0];
+					value = ((List<string>)_variables[keyValue])[0];
 				}
 				else
 				{
 					if ((_variables[keyValue].GetType() == typeof(string)))
 					{
-						d = (string)_variables[keyValue];
+						value = (string)_variables[keyValue];
 					}
 					else
 					{
-						d = null;
+						value = null;
 					}
 				}
 			}
 			else
 			{
-				d = null;
+				value = null;
 			}
 
 			do
 			{
-				if (String.IsNullOrEmpty(c) || String.IsNullOrEmpty(d))
+				if (String.IsNullOrEmpty(name) || String.IsNullOrEmpty(value))
 				{
 					break;
 				}
 
 				if ((json.Length > 0)) { json.Append(','); }
-				json.Append("\"").Append(jsonEscape(c)).Append("\":\"").Append(jsonEscape(d)).Append("\"");
+				json.Append("\"").Append(jsonEscape(name)).Append("\":\"").Append(jsonEscape(value)).Append("\"");
 			}
 			while (false);
 

@@ -145,7 +145,7 @@ namespace cyraRa {
         //
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void updateConnectorConfig(string key, string value) {
-            bool f = false;
+            bool found = false;
             string enc = AES_encrypt(value);
             // A missing file is created with one line that gets a different leading string than
             // later plain appends.
@@ -161,35 +161,35 @@ namespace cyraRa {
                 return;
             }
             List<string> cfg = new List<string>();
-            string[] line = File.ReadAllLines(aeConnectorConfig);
-            for (int i = 0; i < line.Length; i++) {
-                bool ptype = false;
-                string iline = line[i];
+            string[] lines = File.ReadAllLines(aeConnectorConfig);
+            for (int i = 0; i < lines.Length; i++) {
+                bool isDefault = false;
+                string iline = lines[i];
                 // The one-character default prefix is removed only for matching, and a replaced
                 // line gets it back, so updating a value keeps the default mark.
                 if (iline.StartsWith(StartupGuard.LoadEncryptedString(69852))) {
                     iline = iline.Substring(1);
-                    ptype = true;
+                    isDefault = true;
                 }
                 if (iline.StartsWith(key + StartupGuard.LoadEncryptedString(69858))) {
-                    f = true;
+                    found = true;
                     string lineKey = key;
-                    if (ptype)
+                    if (isDefault)
                         lineKey = StartupGuard.LoadEncryptedString(69864) + key;
                     // Every matching line is replaced, not only the first.
                     cfg.Add(lineKey + StartupGuard.LoadEncryptedString(69870) + enc);
                 } else
-                    cfg.Add(line[i]);
+                    cfg.Add(lines[i]);
             }
             // When a match exists, the whole file is rewritten. Otherwise the new entry is
             // appended and the existing lines stay untouched.
-            if (f) {
+            if (found) {
                 File.WriteAllLines(aeConnectorConfig, cfg);
                 return;
             }
             // ReadAllLines returns an empty array for an empty file, so an existing but empty file
             // gets the same first-line form as a missing one.
-            if (line == null || line.Length == 0) {
+            if (lines == null || lines.Length == 0) {
                 File.AppendAllText(aeConnectorConfig, string.Concat(new string[] {
                             StartupGuard.LoadEncryptedString(69876),
                             key,
@@ -214,25 +214,25 @@ namespace cyraRa {
             // A key that already starts with the default prefix is ignored.
             if (key.StartsWith(StartupGuard.LoadEncryptedString(69906)))
                 return;
-            bool ptype = false;
+            bool found = false;
             if (File.Exists(aeConnectorConfig)) {
                 List<string> cfg = new List<string>();
-                string[] line = File.ReadAllLines(aeConnectorConfig);
-                for (int i = 0; i < line.Length; i++) {
-                    string iline = line[i];
+                string[] lines = File.ReadAllLines(aeConnectorConfig);
+                for (int i = 0; i < lines.Length; i++) {
+                    string iline = lines[i];
                     // The comparison uses the raw line, so an account that is already default does
                     // not match and the file is not rewritten.
                     if (iline.StartsWith(key + StartupGuard.LoadEncryptedString(69912))) {
-                        ptype = true;
+                        found = true;
                         cfg.Add(StartupGuard.LoadEncryptedString(69918) + iline);
-                    } else if (line[i].StartsWith(StartupGuard.LoadEncryptedString(69924)))
-                        cfg.Add(line[i].Substring(1));
+                    } else if (lines[i].StartsWith(StartupGuard.LoadEncryptedString(69924)))
+                        cfg.Add(lines[i].Substring(1));
                     else
-                        cfg.Add(line[i]);
+                        cfg.Add(lines[i]);
                 }
                 // The file is rewritten only when the key matched. An unknown key leaves the
                 // current default in place.
-                if (ptype)
+                if (found)
                     System.IO.File.WriteAllLines(aeConnectorConfig, cfg);
             }
         }
@@ -245,20 +245,20 @@ namespace cyraRa {
         //
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void deleteConnectorAccount(string key) {
-            bool f = false;
+            bool found = false;
             if (File.Exists(aeConnectorConfig)) {
                 List<string> cfg = new List<string>();
-                string[] line = File.ReadAllLines(aeConnectorConfig);
-                for (int i = 0; i < line.Length; i++) {
-                    string iline = line[i];
+                string[] lines = File.ReadAllLines(aeConnectorConfig);
+                for (int i = 0; i < lines.Length; i++) {
+                    string iline = lines[i];
                     // Every line starting with the key and the separator is dropped, and the file
                     // is rewritten only if at least one was found.
                     if (iline.StartsWith(key + StartupGuard.LoadEncryptedString(69930)))
-                        f = true;
+                        found = true;
                     else
-                        cfg.Add(line[i]);
+                        cfg.Add(lines[i]);
                 }
-                if (f)
+                if (found)
                     System.IO.File.WriteAllLines(aeConnectorConfig, cfg);
             }
         }
