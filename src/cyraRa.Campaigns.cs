@@ -245,21 +245,21 @@ namespace cyraRa
             }
 
             // Pick the HTTP request from the function name
-            string HTTPRequest = null;
+            string httpMethod = null;
             // The HTTP method comes from the prefix of the function name. Only the first prefix
             // needs no flag. The other three also need their enabled flag.
             if (functionName.StartsWith(StartupGuard.LoadEncryptedString(60388)))
-                HTTPRequest = StartupGuard.LoadEncryptedString(60398);
+                httpMethod = StartupGuard.LoadEncryptedString(60398);
             else if (post_enabled && functionName.StartsWith(StartupGuard.LoadEncryptedString(60408)))
-                HTTPRequest = StartupGuard.LoadEncryptedString(60420);
+                httpMethod = StartupGuard.LoadEncryptedString(60420);
             else if (put_enabled && functionName.StartsWith(StartupGuard.LoadEncryptedString(60432)))
-                HTTPRequest = StartupGuard.LoadEncryptedString(60442);
+                httpMethod = StartupGuard.LoadEncryptedString(60442);
             else if (delete_enabled && functionName.StartsWith(StartupGuard.LoadEncryptedString(60452)))
-                HTTPRequest = StartupGuard.LoadEncryptedString(60468);
+                httpMethod = StartupGuard.LoadEncryptedString(60468);
 
             // No request is sent when the function name matches no allowed prefix, and an empty
             // table is returned.
-            if (string.IsNullOrEmpty(HTTPRequest))
+            if (string.IsNullOrEmpty(httpMethod))
                 return new aeTable();
 
             aeTable tbl = new aeTable();
@@ -296,7 +296,7 @@ namespace cyraRa
                         // The time is stamped after the pause and before the send, so the spacing
                         // counts from the start of each request, not its end.
                         _lastQuery = DateTime.Now;
-                        string responseText = SendJsonRequest(HTTPRequest, request, hdrsdict, body);
+                        string responseText = SendJsonRequest(httpMethod, request, hdrsdict, body);
 
                         // Retry once
                         if (responseText.StartsWith(StartupGuard.LoadEncryptedString(60536)))
@@ -312,7 +312,7 @@ namespace cyraRa
                                 System.Threading.Thread.Sleep(retryDelay);
                             }
                             _lastQuery = DateTime.Now;
-                            responseText = SendJsonRequest(HTTPRequest, request, hdrsdict, body);
+                            responseText = SendJsonRequest(httpMethod, request, hdrsdict, body);
                         }
 
                         // Closing the progress form before returning keeps it from being left open

@@ -42,10 +42,10 @@ namespace cyraRa
                     delete_enabled = true;
                 }
 
-                System.Collections.Specialized.NameValueCollection bodyList = new System.Collections.Specialized.NameValueCollection();
+                System.Collections.Specialized.NameValueCollection headers = new System.Collections.Specialized.NameValueCollection();
                 // This header carries the access token and is sent with every request, including
                 // resends and page follow-ups.
-                bodyList.Add(StartupGuard.LoadEncryptedString(61038), (StartupGuard.LoadEncryptedString(61068) + access_token));
+                headers.Add(StartupGuard.LoadEncryptedString(61038), (StartupGuard.LoadEncryptedString(61068) + access_token));
 
                 List<StringBuilder> targetStrList = new List<StringBuilder>();
                 StringBuilder targetStr = new StringBuilder();
@@ -260,10 +260,10 @@ namespace cyraRa
                     // exception and success.
                     try
                     {
-                        string query_lang = "";
+                        string json_path = "";
                         if (_variables.ContainsKey(StartupGuard.LoadEncryptedString(64256)))
                         {
-                            query_lang = (string)_variables[StartupGuard.LoadEncryptedString(64282)];
+                            json_path = (string)_variables[StartupGuard.LoadEncryptedString(64282)];
                         }
                         int retries = 0;
                         for (int targetIndex = 0; targetIndex < targetStrList.Count; targetIndex++)
@@ -271,7 +271,7 @@ namespace cyraRa
                             targetStr = targetStrList[targetIndex];
                             // Reset for each target, so result_limit applies per target, not to
                             // the whole run.
-                            int v = 0;
+                            int recordCount = 0;
                             while (targetStr.Length > 0)
                             {
                                 // Keeps successive requests at least 255 ms apart. _lastQuery is a
@@ -285,11 +285,11 @@ namespace cyraRa
                                     System.Threading.Thread.Sleep(remain);
                                 }
                                 _lastQuery = DateTime.Now;
-                                string body = SendJsonRequest(method, targetStr, bodyList, rBody);
+                                string responseText = SendJsonRequest(method, targetStr, headers, rBody);
 
                                 // A response with this prefix is sent once more after the same
                                 // spacing. A second such response is not resent again.
-                                if (body.StartsWith(StartupGuard.LoadEncryptedString(64308)))
+                                if (responseText.StartsWith(StartupGuard.LoadEncryptedString(64308)))
                                 {
                                     int remain2 = 255;
                                     int elapsed2 = (int)DateTime.Now.Subtract(_lastQuery).TotalMilliseconds;
@@ -299,14 +299,14 @@ namespace cyraRa
                                         System.Threading.Thread.Sleep(remain2);
                                     }
                                     _lastQuery = DateTime.Now;
-                                    body = SendJsonRequest(method, targetStr, bodyList, rBody);
+                                    responseText = SendJsonRequest(method, targetStr, headers, rBody);
                                 }
 
                                 // Cleared so the while loop ends unless a next-page URL is built
                                 // below.
                                 targetStr = new StringBuilder();
 
-                                if (body.StartsWith(StartupGuard.LoadEncryptedString(64368)))
+                                if (responseText.StartsWith(StartupGuard.LoadEncryptedString(64368)))
                                 {
                                     retries++;
                                     // Integer division gives 1 only when there is exactly one
@@ -320,33 +320,33 @@ namespace cyraRa
                                         continue;
                                     }
                                     myForm.Close();
-                                    return getErrorInTable(body);
+                                    return getErrorInTable(responseText);
                                 }
 
-                                object[,] js2 = aeJson.JsonDecode(body, query_lang, new List<string>() { resultPath });
+                                object[,] decoded = aeJson.JsonDecode(responseText, json_path, new List<string>() { resultPath });
 
                                 // The first page builds the table with the true flag. Later pages
                                 // are appended to it.
                                 if (result.rowCount() == 0)
                                 {
-                                    result = new aeTable(js2, true);
+                                    result = new aeTable(decoded, true);
                                 }
                                 else
                                 {
-                                    result = result.appendFromArray(js2);
+                                    result = result.appendFromArray(decoded);
                                 }
 
-                                if (js2 != null && js2.GetLength(0) > 0)
+                                if (decoded != null && decoded.GetLength(0) > 0)
                                 {
                                     // One row of each decoded page is not counted, so a page of 51
                                     // rows adds 50 toward result_limit.
-                                    v = v + js2.GetLength(0) - 1;
+                                    recordCount = recordCount + decoded.GetLength(0) - 1;
                                 }
 
                                 // Further pages are followed only when a positive limit was given,
                                 // fewer rows than the limit have been read, and the body has the
                                 // marker. With result_limit 0, only the first page is read.
-                                if (result_limit > 0 && v < result_limit && body.Contains(StartupGuard.LoadEncryptedString(64374)))
+                                if (result_limit > 0 && recordCount < result_limit && responseText.Contains(StartupGuard.LoadEncryptedString(64374)))
                                 {
                                     myForm.lblCount.Text = StartupGuard.LoadEncryptedString(64400) + targetIndex.ToString() + StartupGuard.LoadEncryptedString(64416) + targetStrList.Count.ToString();
                                     myForm.lblStatus.Text = result.rowCount().ToString() + StartupGuard.LoadEncryptedString(64428);
@@ -366,11 +366,11 @@ namespace cyraRa
                                     // the next quote and y on the closing quote. The quoted text
                                     // between them becomes the next page's URL, with the prefix
                                     // and queryType added around it.
-                                    int x = body.IndexOf(StartupGuard.LoadEncryptedString(64494)) + 11;
-                                    x = body.IndexOf('"', x) + 1;
-                                    int y = body.IndexOf('"', x);
+                                    int x = responseText.IndexOf(StartupGuard.LoadEncryptedString(64494)) + 11;
+                                    x = responseText.IndexOf('"', x) + 1;
+                                    int y = responseText.IndexOf('"', x);
                                     int length = y - x;
-                                    targetStr = new StringBuilder(body, x, length, length);
+                                    targetStr = new StringBuilder(responseText, x, length, length);
                                     targetStr.Insert(0, StartupGuard.LoadEncryptedString(64520));
                                     targetStr.Append(StartupGuard.LoadEncryptedString(64586)).Append(queryType);
                                 }

@@ -158,7 +158,7 @@ namespace cyraRa {
                 }
 
                 String http_method = null;
-                String api_url = null;
+                String response_text = null;
 
                 int i;
 
@@ -202,15 +202,15 @@ namespace cyraRa {
                             _lastQuery = DateTime.Now;
 
                             // request
-                            api_url = SendJsonRequest(http_method, url, headers, bodyJson);
+                            response_text = SendJsonRequest(http_method, url, headers, bodyJson);
                             // An error response is returned as its own text. Any other response
                             // that lacks the expected prefix gets a generic error, since no job id
                             // can be read from it.
-                            if (api_url.StartsWith(StartupGuard.LoadEncryptedString(66810))) {
+                            if (response_text.StartsWith(StartupGuard.LoadEncryptedString(66810))) {
                                 queryStatus.Close();
-                                return getErrorInTable(api_url);
+                                return getErrorInTable(response_text);
                             }
-                            if (!api_url.StartsWith(StartupGuard.LoadEncryptedString(66816))) {
+                            if (!response_text.StartsWith(StartupGuard.LoadEncryptedString(66816))) {
                                 queryStatus.Close();
                                 return getErrorInTable(StartupGuard.LoadEncryptedString(66840));
                             }
@@ -218,7 +218,7 @@ namespace cyraRa {
                             // The job id is read from the eighth character of the submit response
                             // up to the first marker after it. This depends on the response having
                             // passed the prefix check just above.
-                            string job_id = api_url.Substring(7);
+                            string job_id = response_text.Substring(7);
                             job_id = job_id.Substring(0, job_id.IndexOf(StartupGuard.LoadEncryptedString(66834)));
 
                             int attempt = 0;
@@ -265,15 +265,15 @@ namespace cyraRa {
                                 // The stamp is taken before the status request, so the next poll's
                                 // 5 seconds are measured from when this request started.
                                 _lastQuery = DateTime.Now;
-                                api_url = SendJsonRequest(StartupGuard.LoadEncryptedString(67118), statusUrl, headers, null);
+                                response_text = SendJsonRequest(StartupGuard.LoadEncryptedString(67118), statusUrl, headers, null);
 
-                                if (api_url.Contains(StartupGuard.LoadEncryptedString(67128))) {
+                                if (response_text.Contains(StartupGuard.LoadEncryptedString(67128))) {
                                     // The status is read from a window of up to 15 characters that
                                     // starts 10 characters after the marker, shorter where the
                                     // response ends first. If the terminator falls inside that
                                     // window, the status is cut there.
-                                    int statusStart = api_url.IndexOf(StartupGuard.LoadEncryptedString(67152)) + 10;
-                                    job_status = api_url.Substring(statusStart, Math.Min(15, api_url.Length - statusStart));
+                                    int statusStart = response_text.IndexOf(StartupGuard.LoadEncryptedString(67152)) + 10;
+                                    job_status = response_text.Substring(statusStart, Math.Min(15, response_text.Length - statusStart));
                                     if (job_status.Contains(StartupGuard.LoadEncryptedString(67176))) {
                                         job_status = job_status.Substring(0, job_status.IndexOf(StartupGuard.LoadEncryptedString(67182)));
                                     }
@@ -298,9 +298,9 @@ namespace cyraRa {
                                     return getErrorInTable(StartupGuard.LoadEncryptedString(67222));
                                 }
 
-                                if (api_url.StartsWith(StartupGuard.LoadEncryptedString(67252))) {
+                                if (response_text.StartsWith(StartupGuard.LoadEncryptedString(67252))) {
                                     queryStatus.Close();
-                                    return getErrorInTable(api_url);
+                                    return getErrorInTable(response_text);
                                 }
 
                                 attempt++;
@@ -399,10 +399,10 @@ namespace cyraRa {
                                 _lastQuery = DateTime.Now;
 
                                 // request
-                                api_url = SendJsonRequest(http_method, url, headers, bodyJson);
+                                response_text = SendJsonRequest(http_method, url, headers, bodyJson);
 
                                 // retry once after waiting again
-                                if (api_url.StartsWith(StartupGuard.LoadEncryptedString(67792))) {
+                                if (response_text.StartsWith(StartupGuard.LoadEncryptedString(67792))) {
                                     int retryWaitMs = 255;
                                     int retryElapsedMs = (int)(DateTime.Now - _lastQuery).TotalMilliseconds;
                                     if (retryElapsedMs < retryWaitMs) {
@@ -410,16 +410,16 @@ namespace cyraRa {
                                         System.Threading.Thread.Sleep(retryWaitMs);
                                     }
                                     _lastQuery = DateTime.Now;
-                                    api_url = SendJsonRequest(http_method, url, headers, bodyJson);
+                                    response_text = SendJsonRequest(http_method, url, headers, bodyJson);
                                 }
 
-                                if (api_url.StartsWith(StartupGuard.LoadEncryptedString(67852))) {
+                                if (response_text.StartsWith(StartupGuard.LoadEncryptedString(67852))) {
                                     queryStatus.Close();
-                                    return getErrorInTable(api_url);
+                                    return getErrorInTable(response_text);
                                 }
 
                                 // push it into a table and look for next link
-                                object[,] decoded = aeJson.JsonDecode(api_url, json_path, new List<string>() { bodyContentType });
+                                object[,] decoded = aeJson.JsonDecode(response_text, json_path, new List<string>() { bodyContentType });
                                 // The first page creates the table with its header row, and later
                                 // pages are appended to it.
                                 if (dtList.rowCount() != 0) {
@@ -443,7 +443,7 @@ namespace cyraRa {
                                 // and the response carries a next link. A limit of 0 fetches just
                                 // the first page. The check runs after each page, so the total can
                                 // pass the limit by up to one page.
-                                if (record_limit > 0 && record_count < record_limit && api_url.Contains(StartupGuard.LoadEncryptedString(67858))) {
+                                if (record_limit > 0 && record_count < record_limit && response_text.Contains(StartupGuard.LoadEncryptedString(67858))) {
                                     // i is zero-based, so the first url is shown as 0.
                                     queryStatus.lblCount.Text = StartupGuard.LoadEncryptedString(67884) + i.ToString() + StartupGuard.LoadEncryptedString(67900) + alurl.Count.ToString();
                                     queryStatus.lblStatus.Text = dtList.rowCount().ToString() + StartupGuard.LoadEncryptedString(67912);
@@ -457,13 +457,13 @@ namespace cyraRa {
                                     }
 
                                     // read the next link up to its closing double quote
-                                    int start = api_url.IndexOf(StartupGuard.LoadEncryptedString(67978)) + 11;
-                                    start = api_url.IndexOf('"', start) + 1;
-                                    int end = api_url.IndexOf('"', start);
+                                    int start = response_text.IndexOf(StartupGuard.LoadEncryptedString(67978)) + 11;
+                                    start = response_text.IndexOf('"', start) + 1;
+                                    int end = response_text.IndexOf('"', start);
                                     int length = end - start;
                                     // Copies only the link characters, with capacity equal to
                                     // their length. Growth is handled by the inserts that follow.
-                                    url = new StringBuilder(api_url, start, length, length);
+                                    url = new StringBuilder(response_text, start, length, length);
                                     // The prefix goes in front and the endpoint suffix at the end,
                                     // the same way the first page url was built.
                                     url.Insert(0, StartupGuard.LoadEncryptedString(68004));
